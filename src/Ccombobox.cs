@@ -1,0 +1,253 @@
+using System;
+using Nitem;
+using System.Windows.Forms;
+using System.Drawing;
+
+/// <summary>
+/// Custom drop-down: the main row opens a panel showing five rows at a time, with a draggable,
+/// wheel-driven scroll bar.
+/// </summary>
+public class Ccombobox
+{
+	public Control parent;
+
+	public Size size;
+
+	public Point location;
+
+	public Citem item1;
+
+	public string[] str;
+
+	public Citem[] item;
+
+	public MyLabel @base;
+
+	public MyLabel box;
+
+	public MyLabel list;
+
+	public MyLabel bar;
+
+	public bool mouse_down;
+
+	public Point mouse_location_to_controller;
+
+	public int id;
+
+	public void Set()
+	{
+		// item1 fields must be filled in before item1.Set, which builds its labels from them.
+		item1.is_main = true;
+		item1.parent = parent;
+		item1.size = size;
+		item1.location = location;
+		item1.text_color = Color.White;
+		item1.image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, @"images\unfold.png"));
+		item1.Set();
+		for (int i = 0; i < 3; i++)
+		{
+			// Opens on MouseUp on any of the three labels, so clicking the text or the arrow works
+			// too.
+			item1.l[i].MouseUp += OnShowBase;
+		}
+		@base.Parent = parent;
+		@base.Width = size.Width;
+		// The panel is tall enough for five rows plus spacing.
+		@base.Height = (size.Height + 6) * 5;
+		@base.Location = location;
+		Color color = Color.FromArgb(40, 40, 40);
+		Color color2 = Color.FromArgb(40, 40, 40);
+		Color color3 = Color.FromArgb(40, 40, 40);
+		@base.BackgroundImage = Module1.PaintLabelA(4, 0, @base.Width, @base.Height, color3, color2, color);
+		@base.Hide();
+		// The panel closes when it loses focus, e.g. when a control elsewhere is clicked.
+		@base.LostFocus += OnHideBase;
+		box.Parent = @base;
+		Point boxLocation = new Point(5, 5);
+		box.Location = boxLocation;
+		// Leaves 25 px on the right for the scroll bar and its margins.
+		box.Width = size.Width - 25;
+		box.Height = (size.Height + 4) * 5;
+		Color backColor = Color.FromArgb(40, 40, 40);
+		box.BackColor = backColor;
+		// list holds every row and is moved up and down inside box, which clips it to the visible
+		// area.
+		list.Parent = box;
+		list.Width = box.Width;
+		bar.Parent = @base;
+		bar.Top = 5;
+		bar.Left = box.Right + 5;
+		bar.Width = 10;
+		Color color4 = Color.FromArgb(69, 69, 69);
+		Color color5 = Color.FromArgb(69, 69, 69);
+		Color color6 = Color.FromArgb(69, 69, 69);
+		bar.BackgroundImage = Module1.PaintLabelA(2, 0, @base.Width, @base.Height, color6, color5, color4);
+		bar.Name = "ManualHide";
+		// Builds the rows from str; str must be set before Set is called.
+		Update();
+		bar.MouseDown += OnBarDown;
+		bar.MouseMove += OnBarMove;
+		bar.MouseUp += OnBarUp;
+		@base.MouseWheel += OnBarWheel;
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Rebuilds the rows from str and shows the first entry in the main row. An empty array shows
+	/// blank text and adds no rows.
+	/// </summary>
+	public void Update()
+	{
+		if (list.Controls.Count != 0)
+		{
+			do
+			{
+				// Removes the old rows before new ones are added.
+				list.Controls.Remove(list.Controls[0]);
+			}
+			while (list.Controls.Count != 0);
+		}
+		string[] array = str;
+		if (array.Length != 0)
+		{
+			item1.text = array[0];
+		}
+		else
+		{
+			item1.text = "  ";
+		}
+		Citem obj = item1;
+		obj.l[1].Text = obj.text;
+		if (str.Length != 0)
+		{
+			int num = str.Length;
+			// Rows are spaced size.Height + 5 apart, with no gap after the last; e.g. 10 rows 30
+			// high give a height of 345.
+			list.Height = (size.Height + 5) * num - 5;
+			if (str.Length > 5)
+			{
+				int num2 = box.Height * 5;
+				// The thumb shrinks as the list grows; with five or fewer rows the height is 0,
+				// which turns scrolling off.
+				bar.Height = num2 / str.Length;
+			}
+			else
+			{
+				bar.Height = 0;
+			}
+			string[] array2 = str;
+			item = new Citem[array2.Length];
+			for (int i = 0; i < array2.Length; i++)
+			{
+				item[i] = new Citem();
+				item[i].parent = list;
+				item[i].size.Width = box.Width;
+				item[i].size.Height = size.Height;
+				item[i].location.X = 0;
+				item[i].location.Y = (size.Height + 5) * i;
+				item[i].text = str[i];
+				item[i].index = i;
+				item[i].Set();
+			}
+			GC.KeepAlive(this);
+		}
+	}
+
+	public void OnShowBase(object sender, MouseEventArgs e)
+	{
+		@base.Show();
+		@base.BringToFront();
+		@base.Focus();
+		// Records which drop-down is open in shared state.
+		Module1.combobox_id = id;
+	}
+
+	public void OnHideBase(object sender, EventArgs e)
+	{
+		@base.Hide();
+		GC.KeepAlive(this);
+	}
+
+	public void OnBarDown(object sender, MouseEventArgs e)
+	{
+		mouse_down = true;
+		Point location = e.Location;
+		// Stores where the thumb was grabbed, so dragging does not make it jump to the pointer.
+		mouse_location_to_controller = location;
+		GC.KeepAlive(this);
+	}
+
+	public void OnBarMove(object sender, MouseEventArgs e)
+	{
+		if (!mouse_down)
+		{
+			GC.KeepAlive(this);
+			return;
+		}
+		Point position = Control.MousePosition;
+		Point point = box.PointToClient(position);
+		int num = point.Y - mouse_location_to_controller.Y;
+		// Keeps the thumb between the top of box and its bottom edge.
+		int num2 = ((num >= 0) ? num : 0);
+		num = num2;
+		if (num + bar.Height > box.Height)
+		{
+			num = box.Height - bar.Height;
+		}
+		bar.Top = box.Top + num;
+		int num3 = list.Height * num;
+		// Moves the list in proportion to the thumb; e.g. thumb offset 50 in a 170-high box
+		// scrolls a 345-high list up by 101.
+		list.Top = -(num3 / box.Height);
+		@base.Refresh();
+		GC.KeepAlive(this);
+	}
+
+	public void OnBarUp(object sender, MouseEventArgs e)
+	{
+		mouse_down = false;
+	}
+
+	public void OnBarWheel(object sender, MouseEventArgs e)
+	{
+		// A zero-height thumb means everything already fits, so the wheel does nothing.
+		if (bar.Height == 0)
+		{
+			GC.KeepAlive(this);
+			return;
+		}
+		// One standard notch (120) moves lines × 5 px; with 3 lines that is 15 px, and a negative
+		// delta scrolls down.
+		int num = e.Delta * SystemInformation.MouseWheelScrollLines / 120 * 5;
+		if (num == 0)
+		{
+			GC.KeepAlive(this);
+			return;
+		}
+		Point location = bar.Location;
+		int num2 = location.Y - box.Top - num;
+		int num3 = ((num2 >= 0) ? num2 : 0);
+		num2 = num3;
+		if (num2 + bar.Height > box.Height)
+		{
+			num2 = box.Height - bar.Height;
+		}
+		bar.Top = box.Top + num2;
+		int num4 = list.Height * num2;
+		list.Top = -(num4 / box.Height);
+		@base.Refresh();
+		GC.KeepAlive(this);
+	}
+
+	public Ccombobox()
+	{
+		item1 = new Citem();
+		@base = new MyLabel();
+		box = new MyLabel();
+		list = new MyLabel();
+		bar = new MyLabel();
+		mouse_down = false;
+		id = 0;
+	}
+}

@@ -1,0 +1,277 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Threading;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+namespace Nfirmware_form
+{
+	internal partial class Cfirmware_form : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Builds the firmware dialog from labels, not designer controls. The label array is
+		/// static, so every instance of this form shares and overwrites the same labels.
+		/// </summary>
+		public Cfirmware_form()
+		{
+			// The worker loop keeps reporting until this is set to false.
+			this.running = true;
+			this.mouse_down = false;
+			this.firmware_worker = new System.ComponentModel.BackgroundWorker();
+			this.packetnum = 1024;
+			// Stays false until the last layout step runs, so the finally block can tell that
+			// construction failed partway.
+			bool constructed = false;
+			try
+			{
+				this.InitializeComponent();
+				this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+				Module1.Transparent(this);
+				// Label roles: 0 is the background, 1 the title, 2 close, 3 the alert icon, 4 the
+				// message, 5 and 6 the button and its caption, 7 and 8 the progress track and bar.
+				Cfirmware_form.l = new MyLabel[9];
+				Cfirmware_form.l[0] = new MyLabel();
+				int num = 1;
+				do
+				{
+					Cfirmware_form.l[num] = new MyLabel();
+					// Labels are parented to the background label so they draw on top of its
+					// image.
+					Cfirmware_form.l[num].Parent = Cfirmware_form.l[0];
+					num++;
+				}
+				while (num <= 8);
+				Cfirmware_form.l[0].Parent = this;
+				Size size = base.Size;
+				// The background label takes the form's size, 330x210, so Width / 2 below is the
+				// form's centre.
+				Cfirmware_form.l[0].Size = size;
+				Cfirmware_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "message_box.png");
+				Cfirmware_form.l[0].MouseDown += this.OnMouseDown;
+				Cfirmware_form.l[0].MouseMove += this.OnMouseMove;
+				Cfirmware_form.l[0].MouseUp += this.OnMouseUp;
+				Cfirmware_form.l[1].AutoSize = true;
+				Cfirmware_form.l[1].Font = new Font("Source Han Sans SC Normal", 9f);
+				Cfirmware_form.l[1].Text = "方向盘固件更新";
+				Point location = new Point(15, 10);
+				Cfirmware_form.l[1].Location = location;
+				Cfirmware_form.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "alert.png");
+				Size size2 = new Size(98, 85);
+				Cfirmware_form.l[3].Size = size2;
+				Cfirmware_form.l[3].Top = 25;
+				int width = Cfirmware_form.l[3].Width;
+				// Centred horizontally: 330 / 2 - 98 / 2 = 116.
+				Cfirmware_form.l[3].Left = Cfirmware_form.l[0].Width / 2 - width / 2;
+				Cfirmware_form.l[4].AutoSize = true;
+				Cfirmware_form.l[4].Font = new Font("Source Han Sans SC Medium", 9f);
+				Cfirmware_form.l[4].Text = "需要更新方向盘固件";
+				// AutoSize has already sized the label to its text here, so Width is the width of
+				// the text.
+				int width2 = Cfirmware_form.l[4].Width;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width2 / 2;
+				Cfirmware_form.l[4].Top = 125;
+				Size size3 = new Size(300, 32);
+				Cfirmware_form.l[5].Size = size3;
+				Point location2 = new Point(15, 165);
+				Cfirmware_form.l[5].Location = location2;
+				Color backColor = Color.FromArgb(255, 184, 0);
+				Cfirmware_form.l[5].BackColor = backColor;
+				Cfirmware_form.l[5].MouseDown += this.OnUpdate;
+				Cfirmware_form.l[6].AutoSize = true;
+				Cfirmware_form.l[6].Font = new Font("Source Han Sans SC Medium", 9f);
+				Cfirmware_form.l[6].Text = "更新";
+				Color foreColor = Color.Black;
+				Cfirmware_form.l[6].ForeColor = foreColor;
+				// The caption is a child of the button label, so the centring below is relative to
+				// the 300x32 button.
+				Cfirmware_form.l[6].Parent = Cfirmware_form.l[5];
+				int height = Cfirmware_form.l[6].Height;
+				Cfirmware_form.l[6].Top = Cfirmware_form.l[5].Height / 2 - height / 2;
+				int width3 = Cfirmware_form.l[6].Width;
+				Cfirmware_form.l[6].Left = Cfirmware_form.l[5].Width / 2 - width3 / 2;
+				Cfirmware_form.l[6].MouseDown += this.OnUpdate;
+				Size size4 = new Size(305, 10);
+				Cfirmware_form.l[7].Size = size4;
+				Point location3 = new Point(15, 125);
+				Cfirmware_form.l[7].Location = location3;
+				Color backColor2 = Color.FromArgb(53, 53, 53);
+				Cfirmware_form.l[7].BackColor = backColor2;
+				// The progress track stays hidden until the update starts.
+				Cfirmware_form.l[7].Hide();
+				// The bar is a child of the track and starts 1 pixel wide.
+				Cfirmware_form.l[8].Parent = Cfirmware_form.l[7];
+				Size size5 = new Size(1, 10);
+				Cfirmware_form.l[8].Size = size5;
+				Color backColor3 = Color.FromArgb(255, 184, 0);
+				Cfirmware_form.l[8].BackColor = backColor3;
+				Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+				Point location4 = new Point(275, 10);
+				Cfirmware_form.l[2].Location = location4;
+				Size size6 = new Size(45, 28);
+				Cfirmware_form.l[2].Size = size6;
+				Cfirmware_form.l[2].MouseEnter += this.OnCloseEnter;
+				Cfirmware_form.l[2].MouseLeave += this.OnCloseLeave;
+				Cfirmware_form.l[2].MouseDown += this.OnClosePressed;
+				Cfirmware_form.l[2].MouseUp += this.OnClose;
+				Cfirmware_form.l[1].Text = "方向盘固件更新";
+				Cfirmware_form.l[1].Text = "Firmware Update";
+				Cfirmware_form.l[4].Text = "需要更新方向盘固件";
+				Cfirmware_form.l[4].Text = "New Firmware is required";
+				Cfirmware_form.l[6].Text = "更新";
+				Cfirmware_form.l[6].Text = "Update";
+				constructed = true;
+			}
+			finally
+			{
+				// If any step above threw, release what was already created before the exception
+				// propagates.
+				if (!constructed)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		/// <summary>
+		/// With A_0 false, only base disposal runs; the component container is released only on an
+		/// explicit Dispose.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			try
+			{
+				if (A_0)
+				{
+					System.ComponentModel.Container container = this.components;
+					if (container != null)
+					{
+						container.Dispose();
+					}
+				}
+			}
+			finally
+			{
+				base.Dispose(A_0);
+			}
+		}
+		public void InitializeComponent()
+		{
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+			base.ClientSize = new System.Drawing.Size(330, 210);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "方向盘固件更新";
+			this.Name = "Firmware Update";
+			base.PerformLayout();
+		}
+		public void OnMouseDown(object sender, MouseEventArgs e)
+		{
+			this.mouse_down = true;
+			// Records the press offset within the background label. That label sits at the form's
+			// origin, so it is also the offset within the form.
+			this.mouse_location_to_controller = e.Location;
+		}
+		public void OnMouseMove(object sender, MouseEventArgs e)
+		{
+			if (this.mouse_down)
+			{
+				// Window origin = cursor position minus press offset; for example, cursor
+				// (500,400) with offset (20,10) gives (479,389) after the extra 1 pixel.
+				Point location = new Point(Control.MousePosition.X - 1 - this.mouse_location_to_controller.X, Control.MousePosition.Y - 1 - this.mouse_location_to_controller.Y);
+				base.Location = location;
+			}
+		}
+		public void OnMouseUp(object sender, MouseEventArgs e)
+		{
+			this.mouse_down = false;
+		}
+		public void OnCloseEnter(object sender, EventArgs e)
+		{
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_enter.png");
+		}
+		public void OnCloseLeave(object sender, EventArgs e)
+		{
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+		}
+		public void OnClose(object sender, MouseEventArgs e)
+		{
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+			base.Close();
+		}
+		public void OnClosePressed(object sender, MouseEventArgs e)
+		{
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_pressed.png");
+		}
+		public void OnUpdate(object sender, MouseEventArgs e)
+		{
+			// The alert icon's visibility acts as the state flag. This branch runs only on the
+			// first click, because it hides the icon, so the thread and worker handlers are wired
+			// only once.
+			if (Cfirmware_form.l[3].Visible)
+			{
+				Cfirmware_form.l[3].Hide();
+				Cfirmware_form.l[7].Show();
+				Cfirmware_form.l[4].Top = 100;
+				Cfirmware_form.l[4].Text = "正在更新";
+				int width = Cfirmware_form.l[4].Width;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width / 2;
+				Cfirmware_form.l[6].Text = "完成";
+				Cfirmware_form.l[4].Text = "正在更新";
+				Cfirmware_form.l[4].Text = "Updating";
+				int width2 = Cfirmware_form.l[4].Width;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width2 / 2;
+				Cfirmware_form.l[6].Text = "完成";
+				Cfirmware_form.l[6].Text = "Finished";
+				Color foreColor = Color.White;
+				Cfirmware_form.l[6].ForeColor = foreColor;
+				Color backColor = Color.FromArgb(82, 82, 82);
+				// The button turns grey before the yellow check below. Without this ordering, the
+				// first click would close the dialog at once.
+				Cfirmware_form.l[5].BackColor = backColor;
+				Thread thread = new Thread(new ThreadStart(this.FirmwareUpdate));
+				thread.Priority = ThreadPriority.Highest;
+				thread.Start();
+				this.firmware_worker.WorkerReportsProgress = true;
+				this.firmware_worker.DoWork += this.FirmwareDoWork;
+				this.firmware_worker.ProgressChanged += this.FirmwareProgressChanged;
+				this.firmware_worker.RunWorkerAsync();
+			}
+			Color backColor2 = Color.FromArgb(255, 184, 0);
+			// The dialog closes only when the button is back to its original yellow.
+			if (Cfirmware_form.l[5].BackColor == backColor2)
+			{
+				base.Close();
+			}
+		}
+		/// <summary>
+		/// Runs on the worker thread and reports a counter about every 10 ms until running is
+		/// cleared. Percent is always 0; the count travels as a string in UserState.
+		/// </summary>
+		public void FirmwareDoWork(object sender, DoWorkEventArgs e)
+		{
+			// Raises the system timer resolution to 1 ms so Sleep(10) lasts close to 10 ms.
+			Module1.timeBeginPeriod(1u);
+			int i = 0;
+			do
+			{
+				this.firmware_worker.ReportProgress(0, i.ToString());
+				i++;
+				Module1.Sleep(10u);
+			}
+			while (this.running);
+			// One final report after the loop, so the last count also reaches ProgressChanged.
+			this.firmware_worker.ReportProgress(0, i.ToString());
+		}
+		public bool running;
+		public System.ComponentModel.Container components;
+		public bool mouse_down;
+		public Point mouse_location_to_controller;
+		public BackgroundWorker firmware_worker;
+		public int packetnum;
+		public static MyLabel[] l;
+	}
+}
