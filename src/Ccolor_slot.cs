@@ -54,4 +54,13 @@ public partial class Ccolor_slot
         // Runs after all controls are wired so the refresh sees a complete slot.
         Update();
     }
+
+    /// <summary>
+    /// Draws the slot from its colour; an empty slot shows only its frame.
+    /// </summary>
+    public void Update()
+    {
+        @base.BackgroundImage = Module1.PaintLabelA(4, 1, 36, 36, Color.FromArgb(73, 73, 73), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
+        slot.BackgroundImage = color.IsEmpty ? null : Module1.PaintLabelA(3, 0, 26, 26, color, color, color);
+    }
 }

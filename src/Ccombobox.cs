@@ -43,7 +43,7 @@ public class Ccombobox
 		item1.size = size;
 		item1.location = location;
 		item1.text_color = Color.White;
-		item1.image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, @"images\unfold.png"));
+		item1.image = new Bitmap(System.IO.Path.Combine(Application.StartupPath, @"images/unfold.png"));
 		item1.Set();
 		for (int i = 0; i < 3; i++)
 		{
@@ -109,6 +109,7 @@ public class Ccombobox
 			while (list.Controls.Count != 0);
 		}
 		string[] array = str;
+		item1.index = 0;
 		if (array.Length != 0)
 		{
 			item1.text = array[0];
@@ -149,6 +150,10 @@ public class Ccombobox
 				item[i].text = str[i];
 				item[i].index = i;
 				item[i].Set();
+				for (int j = 0; j < 3; j++)
+				{
+					item[i].l[j].MouseUp += OnSelect;
+				}
 			}
 			GC.KeepAlive(this);
 		}
@@ -161,6 +166,30 @@ public class Ccombobox
 		@base.Focus();
 		// Records which drop-down is open in shared state.
 		Module1.combobox_id = id;
+	}
+
+	/// <summary>
+	/// Shows a row of str in the main row; item1.index keeps which one.
+	/// </summary>
+	public void Select(int row)
+	{
+		if (row < str.Length)
+		{
+			item1.index = row;
+			item1.text = str[row];
+			item1.l[1].Text = item1.text;
+		}
+	}
+
+	/// <summary>
+	/// A click on a row shows it in the main row, closes the list and sends the choice to the hub,
+	/// into the slot of this drop-down in the control being edited.
+	/// </summary>
+	public unsafe void OnSelect(object sender, MouseEventArgs e)
+	{
+		Select(Convert.ToInt16(((MyLabel)sender).Name));
+		@base.Hide();
+		Module1.SetFunction(Module1.oem, (byte)item1.index, Module1.control_id, (byte)Module1.combobox_id);
 	}
 
 	public void OnHideBase(object sender, EventArgs e)

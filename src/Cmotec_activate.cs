@@ -43,13 +43,13 @@ public class Cmotec_activate
 		
 		limage[1].Location = new Point(325,15);
 		limage[1].Size = new Size(20,20);
-		limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_icon.png");
+		limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_icon.png");
 		limage[1].MouseDown += HideBase;
 		limage[2].Size = new Size(20,20);
-		limage[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+		limage[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 
 		limage[3].Size = new Size(20,20);
-		limage[3].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+		limage[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 		
 		// limage[4] to limage[7] are four buttons stacked at the same point (20,570). Only the one
 		// brought to the front is visible, so the button's state is chosen by z-order rather than

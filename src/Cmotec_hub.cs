@@ -48,13 +48,13 @@ public partial class Cmotec_hub
 		limage[1].BackColor = Color.Red;
 		limage[2].Parent = limage[1];
 		limage[2].Size = new Size(20,20);
-		limage[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\ecu_icon.png");
+		limage[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/ecu_icon.png");
 		limage[3].Parent = general_base;
 		limage[3].Size = new Size(360,32);
 		limage[3].BackColor = Color.Red;
 		limage[4].Parent = limage[3];
 		limage[4].Size = new Size(20,20);
-		limage[4].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\ecu_icon.png");
+		limage[4].BackgroundImage = new Bitmap(Application.StartupPath + "/images/ecu_icon.png");
 		limage[5].Parent = motec_base;
 		limage[5].Height = 24;
 		limage[5].BackColor = Color.FromArgb(54,54,54);
@@ -169,5 +169,27 @@ public partial class Cmotec_hub
 		ltext[11].MouseDown += ToMotecMode;
 		GC.KeepAlive(this);
 	}
-	
+	/// <summary>
+	/// Shows unactivate_base while the protocol is not activated, else the base of the hub's mode
+	/// (1 MOTEC, otherwise general).
+	/// </summary>
+	public void Update(int activated, int mode)
+	{
+		(activated == 0 ? unactivate_base : mode == 1 ? motec_base : general_base).BringToFront();
+	}
+
+	/// <summary>
+	/// The mode goes to the hub (index 0, slot 5), and the bar shows the other mode.
+	/// </summary>
+	public unsafe void ToGeneralMode(object sender, MouseEventArgs e)
+	{
+		Module1.SetFunction(Module1.oem, 0, 0, 5);
+		general_base.BringToFront();
+	}
+
+	public unsafe void ToMotecMode(object sender, MouseEventArgs e)
+	{
+		Module1.SetFunction(Module1.oem, 1, 0, 5);
+		motec_base.BringToFront();
+	}
 }

@@ -22,7 +22,7 @@ public partial class Csparkle
       this.parent.Controls.Add(this.@base);
       this.@base.Location = this.location;
       this.@base.Size = new Size(20, 380);
-      this.@base.BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\sparkle_base.png");
+      this.@base.BackgroundImage = new Bitmap(Application.StartupPath + "/images/sparkle_base.png");
       Csparkle.l = new MyLabel[4];
       int num = 0;
       do
@@ -47,7 +47,7 @@ public partial class Csparkle
       Csparkle.l[2].Location = new Point(8, 10);
       Csparkle.l[2].BackColor = Color.White;
       Csparkle.l[3].Size = new Size(20, 20);
-      Csparkle.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\sparkle_on.png");
+      Csparkle.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/sparkle_on.png");
       Csparkle.l[3].Location = new Point(0, 0);
       Csparkle.l[3].BringToFront();
       Csparkle.l[3].MouseDown += new MouseEventHandler(this.OnMouseDown);
@@ -87,5 +87,10 @@ public partial class Csparkle
          this.@base.Refresh();
          GC.KeepAlive(this);
       }
+   }
+
+   public void OnMouseUp(object sender, MouseEventArgs e)
+   {
+      Module1.ti = false;
    }
 }

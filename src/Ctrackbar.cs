@@ -35,7 +35,7 @@ public class Ctrackbar {
         minus.Size = minus_size;
         Point minus_location = new Point(7, 6);
         minus.Location = minus_location;
-        minus.BackgroundImage = new Bitmap(Application.StartupPath + @"\images\minus_icon.png");
+        minus.BackgroundImage = new Bitmap(Application.StartupPath + @"/images/minus_icon.png");
         //back
         add.Parent = @base;
         // add takes the same size as minus, so minus must be sized first.
@@ -43,26 +43,29 @@ public class Ctrackbar {
         add.Size = add_size;
         Point add_location = new Point(319, 5);
         add.Location = add_location;
-        add.BackgroundImage = new Bitmap(Application.StartupPath + @"\images\add_icon.png");
+        add.BackgroundImage = new Bitmap(Application.StartupPath + @"/images/add_icon.png");
 
         back_container.Parent = @base;
         Size back_container_size = new Size(277, 14);
         back_container.Size = back_container_size;
         Point back_container_location = new Point(32, 8);
         back_container.Location = back_container_location;
-        back_container.BackgroundImage = new Bitmap(Application.StartupPath + @"\images\trackbar_base_1.png");
+        back_container.BackgroundImage = new Bitmap(Application.StartupPath + @"/images/trackbar_base_1.png");
 
         back_slider.Parent = back_container;
         Size back_slider_size = new Size(14, 14);
         back_slider.Size = back_slider_size;
         Color back_slider_fore_color = Color.White;
         Color back_slider_back_color = Color.Black;
-        back_slider.BackgroundImage = Module1.PaintCircle(diameter: back_slider.Width
-                                                            , border: 1
-                                                            , border_color: back_slider_back_color
-                                                            , fill_color: back_slider_fore_color);
+        back_slider.BackgroundImage = Module1.PaintCircle(dia: back_slider.Width
+                                                            , penwidth: 1
+                                                            , color1: back_slider_back_color
+                                                            , color2: back_slider_fore_color);
         back_slider.MouseDown += OnSliderDown;
         back_slider.MouseUp += OnSliderUp;
+        back_slider.MouseMove += OnSliderMove;
+        add.MouseDown += OnAdd;
+        minus.MouseDown += OnMinus;
 
         fore_container.Parent = back_container;
         fore_container.Height = back_container.Height;
@@ -70,7 +73,7 @@ public class Ctrackbar {
         fore_bar.Parent = fore_container;
         Size fore_bar_size = back_container.Size;
         fore_bar.Size = fore_bar_size;
-        fore_bar.BackgroundImage = new Bitmap(Application.StartupPath + @"\images\trackbar_base_2.png");
+        fore_bar.BackgroundImage = new Bitmap(Application.StartupPath + @"/images/trackbar_base_2.png");
 
         // The second slider sits inside the clipped fore_container, so the visible circle follows
         // the filled bar while back_slider shows beyond it.
@@ -119,4 +122,36 @@ public class Ctrackbar {
     public void OnSliderUp(object sender, MouseEventArgs e) {
         mouse_down = false;
     }
+    /// <summary>
+    /// Keeps the pressed slider under the pointer; the slider's left edge maps back onto min..max.
+    /// </summary>
+    public void OnSliderMove(object sender, MouseEventArgs e) {
+        if (mouse_down) {
+            int left = ((Control)sender).Left + e.X - mouse_location_to_controller.X;
+            Update(min + left * (max - min) / (back_container.Width - back_slider.Width));
+            Send();
+        }
+    }
+    public void OnAdd(object sender, MouseEventArgs e) {
+        Update(value + 1);
+        Send();
+    }
+    public void OnMinus(object sender, MouseEventArgs e) {
+        Update(value - 1);
+        Send();
+    }
+    /// <summary>
+    /// Moves the slider to v, kept within min..max.
+    /// </summary>
+    public void Update(int v) {
+        value = Math.Max(min, Math.Min(max, v));
+        Update();
+    }
+    /// <summary>
+    /// Sends the value to the hub, into slot id of the control being edited.
+    /// </summary>
+    public unsafe void Send() {
+        Module1.SetFunction(Module1.oem, (byte)value, Module1.control_id, (byte)id);
+    }
+    public int id = 0;
 }

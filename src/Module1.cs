@@ -132,10 +132,10 @@ public partial class Clock_panel
         }
         limage[0].Size = new Size(20, 20);
         limage[0].Location = new Point(30,15);
-        limage[0].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\setting_icon.png");
+        limage[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/setting_icon.png");
         limage[1].Location = new Point(1110, 10);
         limage[1].Size = new Size(30, 30);
-        limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+        limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
         limage[1].MouseDown += HideBase;
 
         limage[2].Size = new Size(16, 16);
@@ -211,6 +211,20 @@ public partial class Clock_panel
         @base.Hide();
         System.GC.KeepAlive(this);
     }
+    /// <summary>
+    /// Reset and Preserve select the lock state after power-up and send it to the hub (index 0,
+    /// slot 4).
+    /// </summary>
+    public unsafe void Reset(object sender, MouseEventArgs e)
+    {
+        Update(1);
+        Module1.SetFunction(Module1.oem, 1, 0, 4);
+    }
+    public unsafe void Preserve(object sender, MouseEventArgs e)
+    {
+        Update(0);
+        Module1.SetFunction(Module1.oem, 0, 0, 4);
+    }
 }
 public partial class Cmap
 {
@@ -231,6 +245,7 @@ public partial class Cmap
 
         int k = column * row;
         this.max = k;
+        v = new int[k];
         lbase = new MyLabel[k];
         l = new MyLabel[k];
         bmp1 = Module1.PaintLabelA(2, 1, 30, 30, Color.FromArgb(45,45,45), Color.FromArgb(19,19,19), Color.FromArgb(19, 19, 19));
@@ -299,5 +314,43 @@ public partial class Cmap
             }
         }
         System.GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// One value per cell, row-major; 0 is off, any other value is the cell's ARGB colour.
+    /// </summary>
+    public int[] v;
+    /// <summary>
+    /// Sets the cells of the rectangle between two corner cells, in either order, to value.
+    /// </summary>
+    public void SetV(int x1, int y1, int x2, int y2, int value)
+    {
+        foreach (int i in Cells(x1, y1, x2, y2))
+        {
+            v[i] = value;
+        }
+        Update(x1, y1, x2, y2);
+    }
+    /// <summary>
+    /// Redraws the inner labels of the rectangle's cells from their values.
+    /// </summary>
+    public void Update(int x1, int y1, int x2, int y2)
+    {
+        foreach (int i in Cells(x1, y1, x2, y2))
+        {
+            l[i].BackColor = v[i] == 0 ? Color.Transparent : Color.FromArgb(v[i]);
+        }
+    }
+    /// <summary>
+    /// The indexes of the rectangle's cells that lie on the map.
+    /// </summary>
+    System.Collections.Generic.IEnumerable<int> Cells(int x1, int y1, int x2, int y2)
+    {
+        for (int i = Math.Max(0, Math.Min(y1, y2)); i <= Math.Min(row - 1, Math.Max(y1, y2)); i++)
+        {
+            for (int j = Math.Max(0, Math.Min(x1, x2)); j <= Math.Min(column - 1, Math.Max(x1, x2)); j++)
+            {
+                yield return column * i + j;
+            }
+        }
     }
 }

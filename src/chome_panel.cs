@@ -44,7 +44,7 @@ public class Chome_panel
 			num2++;
 		}
 		while (num2 <= 8);
-		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "min_normal.png");
+		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_normal.png");
 		Point location = new Point(1090, 10);
 		Chome_panel.l[1].Location = location;
 		Size size2 = new Size(45, 28);
@@ -53,7 +53,7 @@ public class Chome_panel
 		Chome_panel.l[1].MouseLeave += this.OnMinLeave;
 		Chome_panel.l[1].MouseDown += this.OnMinPressed;
 		Chome_panel.l[1].MouseUp += this.OnMin;
-		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 		Point location2 = new Point(1145, 10);
 		Chome_panel.l[2].Location = location2;
 		Size size3 = new Size(45, 28);
@@ -66,7 +66,7 @@ public class Chome_panel
 		Chome_panel.l[3].Location = location3;
 		Size size4 = new Size(762, 399);
 		Chome_panel.l[3].Size = size4;
-		Chome_panel.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "oem_hub.png");
+		Chome_panel.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "oem_hub.png");
 		Chome_panel.l[4].AutoSize = true;
 		Chome_panel.l[4].Text = "CAN-Hub";
 		Chome_panel.l[4].Font = new Font("Source Han Sans SC Medium", 12f);
@@ -86,7 +86,7 @@ public class Chome_panel
 		Chome_panel.l[5].Size = size5;
 		// Label 9 is the connect-device overlay covering the whole panel. It carries its own drag
 		// handlers because it hides parent's surface.
-		Chome_panel.l[9].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "disconnected.png");
+		Chome_panel.l[9].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "disconnected.png");
 		Point location6 = new Point(1, 1);
 		Chome_panel.l[9].Location = location6;
 		Size size6 = new Size(1210, 700);
@@ -101,7 +101,7 @@ public class Chome_panel
 		Chome_panel.l[6].Left = Chome_panel.l[5].Right;
 		Size size7 = new Size(32, 32);
 		Chome_panel.l[6].Size = size7;
-		Chome_panel.l[6].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "warnning_icon.png");
+		Chome_panel.l[6].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "warnning_icon.png");
 		Chome_panel.l[7].AutoSize = true;
 		Chome_panel.l[7].Top = Chome_panel.l[4].Top + 5;
 		Chome_panel.l[7].Left = Chome_panel.l[6].Right;
@@ -160,19 +160,19 @@ public class Chome_panel
 	}
 	public void OnMinEnter(object sender, EventArgs e)
 	{
-		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "min_enter.png");
+		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_enter.png");
 	}
 	public void OnMinLeave(object sender, EventArgs e)
 	{
-		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "min_normal.png");
+		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_normal.png");
 	}
 	public void OnCloseEnter(object sender, EventArgs e)
 	{
-		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_enter.png");
+		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_enter.png");
 	}
 	public void OnCloseLeave(object sender, EventArgs e)
 	{
-		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 	}
 	public void OnClose(object sender, MouseEventArgs e)
 	{
@@ -189,21 +189,21 @@ public class Chome_panel
 			}
 			while (num < processesByName.Length);
 		}
-		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 		((Form)this.parent.Parent).Close();
 	}
 	public void OnClosePressed(object sender, MouseEventArgs e)
 	{
-		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_pressed.png");
+		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_pressed.png");
 	}
 	public void OnMin(object sender, MouseEventArgs e)
 	{
-		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "min_normal.png");
+		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_normal.png");
 		((Form)this.parent.Parent).WindowState = FormWindowState.Minimized;
 	}
 	public void OnMinPressed(object sender, MouseEventArgs e)
 	{
-		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "min_pressed.png");
+		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_pressed.png");
 	}
 	public void OnMouseDown(object sender, MouseEventArgs e)
 	{

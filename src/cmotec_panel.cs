@@ -52,12 +52,12 @@ public partial class Cmotec_panel
 		limage[0].Size = size;
 		location = new Point(30, 15);
 		limage[0].Location = location;
-		limage[0].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\ecu_icon.png");
+		limage[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/ecu_icon.png");
 		location = new Point(1110, 10);
 		limage[1].Location = location;
 		size = new Size(30, 30);
 		limage[1].Size = size;
-		limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+		limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 		limage[1].MouseDown += HideBase;
 		int column = 0;
 		// Two columns, at left 30 and 588 (1146 fails the test). Six rows, at top 225, 267, 309,
@@ -258,5 +258,51 @@ public partial class Cmotec_panel
 	{
 		@base.Hide();
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Sends the typed CAN ID to the hub (index 0, slots 6 and 7, low byte first).
+	/// </summary>
+	public unsafe void OnLostFocus(object sender, EventArgs e)
+	{
+		if (int.TryParse(textbox.Text, out int id))
+		{
+			Module1.SetFunction(Module1.oem, (byte)id, 0, 6);
+			Module1.SetFunction(Module1.oem, (byte)(id >> 8), 0, 7);
+		}
+	}
+
+	/// <summary>
+	/// Shows the hub's data stream: v[0..7] the sensors (0 normal), v[8] the fuel pump, v[9] anti
+	/// lag, v[10] launch control and v[11] the gear.
+	/// </summary>
+	public unsafe void Update(int* v)
+	{
+		for (int i = 0; i < 8; i++)
+		{
+			ShowResult(16 + i, v[i] != 0 ? 4 + i : -1);
+		}
+		ShowResult(24, 12 + v[8]);
+		ShowResult(25, v[9] != 0 ? 17 + v[9] : -1);
+		ShowResult(26, v[10] != 0 ? 0 : -1);
+		ShowResult(27, 20 + v[11]);
+	}
+
+	/// <summary>
+	/// On the row of ltext[text], shows lresult[result] alone, or the row's default text when no
+	/// result of that row has that number.
+	/// </summary>
+	void ShowResult(int text, int result)
+	{
+		bool found = false;
+		for (int i = 0; i < lresult.Length; i++)
+		{
+			if (lresult[i].Parent == ltext[text].Parent)
+			{
+				lresult[i].Visible = i == result;
+				found |= i == result;
+			}
+		}
+		ltext[text].Visible = !found;
 	}
 }

@@ -44,19 +44,19 @@ namespace N_3dir_panel
 
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\back_2.png"));
+            l[1].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/back_2.png"));
 
             l[2].Location = new Point(23, 143);
             l[2].Size = new Size(314, 33);
-            l[2].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\3dir1.png"));
+            l[2].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/3dir1.png"));
 
             l[3].Location = new Point(124, 180);
             l[3].Size = new Size(113, 53);
-            l[3].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\3dir2.png"));
+            l[3].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/3dir2.png"));
 
             l[4].Location = new Point(23, 236);
             l[4].Size = new Size(314, 33);
-            l[4].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\3dir3.png"));
+            l[4].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/3dir3.png"));
 
             l[5].Location = new Point(15, 565);
             l[5].Size = new Size(330, 32);

@@ -42,15 +42,15 @@ namespace N_7dir_panel
 
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\back_2.png"));
+            l[1].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/back_2.png"));
 
             l[2].Location = new Point(144, 155);
             l[2].Size = new Size(74, 74);
-            l[2].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\7dir1.png"));
+            l[2].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/7dir1.png"));
 
             l[3].Location = new Point(26, 359);
             l[3].Size = new Size(308, 118);
-            l[3].BackgroundImage = (new Bitmap(Application.StartupPath + "\\images\\7dir2.png"));
+            l[3].BackgroundImage = (new Bitmap(Application.StartupPath + "/images/7dir2.png"));
 
 
             l[4].Location = new Point(15, 565);

@@ -53,7 +53,7 @@ internal partial class Cactivate_form : Form
 			// Background fills the form; InitializeComponent must run first to set the 330x210
 			// size.
 			Size size2 = (l[0].Size = base.Size);
-			l[0].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\message_box.png"));
+			l[0].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/message_box.png"));
 			l[0].MouseDown += OnMouseDown;
 			l[0].MouseMove += OnMouseMove;
 			l[0].MouseUp += OnMouseUp;
@@ -61,7 +61,7 @@ internal partial class Cactivate_form : Form
 			l[1].Font = new Font("Source Han Sans SC Normal", 9f);
 			l[1].Text = "激活设备";
 			l[1].Location = new Point(15, 10);
-			l[3].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\alert.png"));
+			l[3].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/alert.png"));
 			l[3].Size = new Size(98, 85);
 			l[3].Top = 25;
 			int num = l[3].Width / 2;
@@ -102,7 +102,7 @@ internal partial class Cactivate_form : Form
 			l[8].Top = l[7].Height / 2 - num4;
 			l[8].MouseDown += OnUpdateDown;
 			l[8].MouseUp += OnUpdateUp;
-			l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\close_normal.png"));
+			l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
 			Point location = new Point(275, 10);
 			l[2].Location = location;
 			Size size = new Size(45, 28);
@@ -188,26 +188,26 @@ internal partial class Cactivate_form : Form
 
 	public void OnCloseEnter(object sender, EventArgs e)
 	{
-		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\close_enter.png"));
+		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_enter.png"));
 		GC.KeepAlive(this);
 	}
 
 	public void OnCloseLeave(object sender, EventArgs e)
 	{
-		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\close_normal.png"));
+		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
 		GC.KeepAlive(this);
 	}
 
 	public void OnClose(object sender, MouseEventArgs e)
 	{
-		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\close_normal.png"));
+		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
 		Close();
 	}
 
 	public void OnClosePressed(object sender, MouseEventArgs e)
 	{
 		// The pressed image shows until MouseUp, which closes the form.
-		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images\close_pressed.png"));
+		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_pressed.png"));
 		GC.KeepAlive(this);
 	}
 
@@ -218,6 +218,19 @@ internal partial class Cactivate_form : Form
 		Color backColor2 = Color.FromArgb(249, 164, 0);
 		l[8].BackColor = backColor2;
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// The Activate button's release: the button turns back to yellow, the activation is recorded in
+	/// activatef and the dialog closes.
+	/// </summary>
+	public void OnUpdateUp(object sender, MouseEventArgs e)
+	{
+		Color backColor = Color.FromArgb(255, 184, 0);
+		l[7].BackColor = backColor;
+		l[8].BackColor = backColor;
+		activatef = true;
+		Close();
 	}
 
 	[HandleProcessCorruptedStateExceptions]

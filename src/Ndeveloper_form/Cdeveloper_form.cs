@@ -27,6 +27,95 @@ namespace Ndeveloper_form
 
         public System.ComponentModel.Container components = null;
 
+        /// <summary>
+        /// Builds the dialog on the background label l[0]: the title l[1], the close button l[2], the
+        /// name box user_name on basel under its placeholder noticel, and the confirm button
+        /// l[5] with its caption l[6].
+        /// </summary>
+        public Cdeveloper_form()
+        {
+            bool constructed = false;
+            try
+            {
+                this.InitializeComponent();
+                this.StartPosition = FormStartPosition.CenterScreen;
+                Module1.Transparent(this);
+                l = new MyLabel[7];
+                l[0] = new MyLabel();
+                for (int i = 1; i < l.Length; i++)
+                {
+                    l[i] = new MyLabel();
+                    l[i].Parent = l[0];
+                }
+                l[0].Parent = this;
+                l[0].Size = base.Size;
+                l[0].BackgroundImage = Module1.PaintLabelA(5, 1, 360, 615, Color.FromArgb(30, 255, 255, 255), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
+                l[0].MouseDown += OnMouseDown;
+                l[0].MouseMove += OnMouseMove;
+                l[0].MouseUp += OnMouseUp;
+                l[1].AutoSize = true;
+                l[1].Font = new Font("Source Han Sans SC Normal", 9f);
+                l[1].Text = "经销商管理";
+                l[1].Text = "Distributor Setting";
+                l[1].Location = new Point(15, 10);
+                l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
+                l[2].Location = new Point(305, 10);
+                l[2].Size = new Size(45, 28);
+                l[2].MouseEnter += OnCloseEnter;
+                l[2].MouseLeave += OnCloseLeave;
+                l[2].MouseDown += OnClosePressed;
+                l[2].MouseUp += OnClose;
+                basel.Parent = l[0];
+                basel.Size = new Size(330, 32);
+                basel.Location = new Point(15, 80);
+                basel.BackgroundImage = Module1.PaintLabelA(2, 1, 330, 32, Color.FromArgb(45, 45, 45), Color.FromArgb(3, 3, 3), Color.FromArgb(3, 3, 3));
+                user_name.Parent = basel;
+                user_name.Size = new Size(318, 24);
+                user_name.Location = new Point(6, 5);
+                user_name.BackColor = Color.FromArgb(3, 3, 3);
+                user_name.Font = new Font("Source Han Sans SC Normal", 10.5f);
+                user_name.KeyPress += OnKeyPress;
+                user_name.LostFocus += OnLostFocus;
+                // The placeholder lies over the box until it is clicked.
+                noticel.Parent = basel;
+                noticel.Size = user_name.Size;
+                noticel.Location = user_name.Location;
+                noticel.BackColor = Color.FromArgb(3, 3, 3);
+                noticel.ForeColor = Color.FromArgb(96, 96, 96);
+                noticel.Font = user_name.Font;
+                noticel.Text = "请输入经销商名称";
+                noticel.Text = "Distributor name";
+                noticel.MouseDown += HideNoticel;
+                noticel.BringToFront();
+                l[5].Size = new Size(330, 32);
+                l[5].Location = new Point(15, 565);
+                l[5].BackColor = Color.FromArgb(255, 184, 0);
+                l[6].AutoSize = true;
+                l[6].Font = new Font("Source Han Sans SC Normal", 9f);
+                l[6].Text = "确定";
+                l[6].Text = "Confirm";
+                l[6].ForeColor = Color.Black;
+                l[6].Parent = l[5];
+                l[6].Left = l[5].Width / 2 - l[6].Width / 2;
+                l[6].Top = l[5].Height / 2 - l[6].Height / 2;
+                for (int i = 5; i <= 6; i++)
+                {
+                    l[i].MouseDown += OnConfirmDown;
+                    l[i].MouseUp += OnConfirm;
+                }
+                constructed = true;
+            }
+            finally
+            {
+                // A form that failed halfway is released before the exception leaves.
+                if (!constructed)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+
         #region init系
         protected override void Dispose( bool disposing )
         {
@@ -94,12 +183,12 @@ namespace Ndeveloper_form
         #region 关闭系
         public void OnCloseEnter(object sender, EventArgs e)
         {
-            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_enter.png");
+            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_enter.png");
         }
 
         public void OnCloseLeave(object sender, EventArgs e)
         {
-            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_normal.png");
+            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
         }
 
         /// <summary>
@@ -107,13 +196,13 @@ namespace Ndeveloper_form
         /// </summary>
         public void OnClose(object sender, MouseEventArgs e)
         {
-            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_normal.png");
+            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
             Close();
         }
 
         public void OnClosePressed(object sender, MouseEventArgs e)
         {
-            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_pressed.png");
+            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_pressed.png");
         }
         #endregion
 

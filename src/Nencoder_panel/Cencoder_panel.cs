@@ -41,11 +41,11 @@ namespace Nencoder_panel
 
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "\\images\\back_2.png");
+            l[1].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "/images/back_2.png");
 
             l[2].Location = new Point(14, 66);
             l[2].Size = new Size(69, 69);
-            l[2].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "\\images\\encoder_icon.png");
+            l[2].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "/images/encoder_icon.png");
 
             l[3].Location = new Point(15, 565);
             l[3].Size = new Size(330, 32);
@@ -100,6 +100,8 @@ namespace Nencoder_panel
             l[8].Left = l[10].Right + 5;
             l[8].Font = new Font("Source Han Sans SC Normal", 10.5f);
             l[8].Name = "1";
+            for (int i = 7; i <= 10; i++)
+                l[i].MouseDown += OnMode;
             #endregion
 
             #region set controller
@@ -134,12 +136,33 @@ namespace Nencoder_panel
                 ready = true;
                 combobox_an.Set();
                 combobox_di.Set();
+                ShowMode(0);
             }
             else
             {
                 combobox_an.Update();
                 combobox_di.Update();
             }
+        }
+
+        /// <summary>
+        /// AN (Name "0") or 8-position switch (Name "1"); the choice goes to slot 3.
+        /// </summary>
+        public unsafe void OnMode(object sender, MouseEventArgs e)
+        {
+            int mode = System.Convert.ToInt16(((MyLabel)sender).Name);
+            ShowMode(mode);
+            Module1.SetFunction(Module1.oem, (byte)mode, Module1.control_id, 3);
+        }
+
+        /// <summary>
+        /// Marks the output mode and shows its drop-down: 0 AN, 1 the 8-position switch.
+        /// </summary>
+        public static void ShowMode(int mode)
+        {
+            Module1.Mark(l[9 + mode], l[10 - mode]);
+            combobox_an.item1.l[0].Visible = mode == 0;
+            combobox_di.item1.l[0].Visible = mode == 1;
         }
     }
 }

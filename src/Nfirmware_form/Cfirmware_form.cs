@@ -49,7 +49,7 @@ namespace Nfirmware_form
 				// The background label takes the form's size, 330x210, so Width / 2 below is the
 				// form's centre.
 				Cfirmware_form.l[0].Size = size;
-				Cfirmware_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "message_box.png");
+				Cfirmware_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "message_box.png");
 				Cfirmware_form.l[0].MouseDown += this.OnMouseDown;
 				Cfirmware_form.l[0].MouseMove += this.OnMouseMove;
 				Cfirmware_form.l[0].MouseUp += this.OnMouseUp;
@@ -58,7 +58,7 @@ namespace Nfirmware_form
 				Cfirmware_form.l[1].Text = "方向盘固件更新";
 				Point location = new Point(15, 10);
 				Cfirmware_form.l[1].Location = location;
-				Cfirmware_form.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "alert.png");
+				Cfirmware_form.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "alert.png");
 				Size size2 = new Size(98, 85);
 				Cfirmware_form.l[3].Size = size2;
 				Cfirmware_form.l[3].Top = 25;
@@ -107,7 +107,7 @@ namespace Nfirmware_form
 				Cfirmware_form.l[8].Size = size5;
 				Color backColor3 = Color.FromArgb(255, 184, 0);
 				Cfirmware_form.l[8].BackColor = backColor3;
-				Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+				Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 				Point location4 = new Point(275, 10);
 				Cfirmware_form.l[2].Location = location4;
 				Size size6 = new Size(45, 28);
@@ -191,20 +191,20 @@ namespace Nfirmware_form
 		}
 		public void OnCloseEnter(object sender, EventArgs e)
 		{
-			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_enter.png");
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_enter.png");
 		}
 		public void OnCloseLeave(object sender, EventArgs e)
 		{
-			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 		}
 		public void OnClose(object sender, MouseEventArgs e)
 		{
-			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_normal.png");
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 			base.Close();
 		}
 		public void OnClosePressed(object sender, MouseEventArgs e)
 		{
-			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\" + "close_pressed.png");
+			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_pressed.png");
 		}
 		public void OnUpdate(object sender, MouseEventArgs e)
 		{
@@ -265,6 +265,26 @@ namespace Nfirmware_form
 			while (this.running);
 			// One final report after the loop, so the last count also reaches ProgressChanged.
 			this.firmware_worker.ReportProgress(0, i.ToString());
+		}
+		/// <summary>
+		/// The update thread. This version holds no firmware image and no transfer command, so there
+		/// is nothing to send: it ends running, and the worker's last report completes the dialog.
+		/// </summary>
+		public void FirmwareUpdate()
+		{
+			this.running = false;
+		}
+		/// <summary>
+		/// Widens the progress bar l[8] to the count the worker reports, up to the track l[7], and
+		/// turns the button l[5] yellow again once the update is done, so the next click closes.
+		/// </summary>
+		public void FirmwareProgressChanged(object sender, ProgressChangedEventArgs e)
+		{
+			Cfirmware_form.l[8].Width = Math.Min(Convert.ToInt32(e.UserState), Cfirmware_form.l[7].Width);
+			if (!this.running)
+			{
+				Cfirmware_form.l[5].BackColor = Color.FromArgb(255, 184, 0);
+			}
 		}
 		public bool running;
 		public System.ComponentModel.Container components;

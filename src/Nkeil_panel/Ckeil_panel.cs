@@ -32,7 +32,7 @@ namespace Nkeil_panel
             l[0].BackgroundImage = Module1.PaintLabelA(1,1, 360, 615, Color.FromArgb(30,255,255,255), Color.FromArgb(28,28,28), Color.FromArgb(28,28,28));
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+            l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
             l[2].Location = new Point(15, 565);
             l[2].Size = new Size(330, 32);
             l[2].BackgroundImage = Module1.PaintLabelA(4,1, 330, 32, Color.FromArgb(46,255,255,255), Color.FromArgb(38,38,38), Color.FromArgb(38, 38, 38));
@@ -104,8 +104,23 @@ namespace Nkeil_panel
 
             buttonl[0].BackgroundImage = Module1.PaintCircle(12, 3, Color.FromArgb(73, 73, 73), Color.White);
             buttonl[2].BackgroundImage = Module1.PaintCircle(12, 0, Color.FromArgb(73, 73, 73), Color.FromArgb(73, 73, 73));
+            for (int i = 0; i < 4; i++)
+            {
+                buttonl[i].MouseDown += OnMode;
+            }
             System.GC.KeepAlive(this);
 
+        }
+        /// <summary>
+        /// Press (Name "0") or Lock (Name "1"); the choice goes to slot 3.
+        /// </summary>
+        public unsafe void OnMode(object sender, MouseEventArgs e)
+        {
+            int mode = Convert.ToInt16(((MyLabel)sender).Name);
+            Module1.Mark(buttonl[2 * mode], buttonl[2 - 2 * mode]);
+            buttonl[1 + 2 * mode].ForeColor = Color.White;
+            buttonl[3 - 2 * mode].ForeColor = Color.FromArgb(169, 169, 169);
+            Module1.SetFunction(Module1.oem, (byte)mode, Module1.control_id, 3);
         }
                     public static bool ready = false;
         public static Ccombobox combobox = new Ccombobox();

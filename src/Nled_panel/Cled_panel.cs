@@ -68,11 +68,11 @@ namespace Nled_panel
 
             l[5].Location = new Point(22,55);
             l[5].Size = new Size(32, 18);
-            l[5].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\switch_on.png");
+            l[5].BackgroundImage = new Bitmap(Application.StartupPath + "/images/switch_on.png");
 
             l[6].Location = new Point(90,90);
             l[6].Size = new Size(172, 172);
-            l[6].BackgroundImage = new Bitmap(Application.StartupPath +  "\\images\\palette.png");
+            l[6].BackgroundImage = new Bitmap(Application.StartupPath +  "/images/palette.png");
             l[6].MouseUp += OnCursorUp;
 
             l[7].Location = new Point(33,33);
@@ -109,6 +109,12 @@ namespace Nled_panel
 
             // Name "0" tags the steady pair and "1" the blink pair, so the marker and its text
             // share one value.
+            l[1].MouseDown += OnTab;
+            l[2].MouseDown += OnTab;
+            for (int i = 8; i <= 11; i++)
+            {
+                l[i].MouseDown += OnBlink;
+            }
             l[10].Name = "0";
             l[8].Name = "0";
             l[11].Name = "1";
@@ -158,6 +164,75 @@ namespace Nled_panel
         public void OnCursorUp(object sender, MouseEventArgs e)
         {
             mouse_down = false;
+        }
+        /// <summary>
+        /// A press on the palette grabs the cursor by its centre and moves it there.
+        /// </summary>
+        public void OnPaletteDown(object sender, MouseEventArgs e)
+        {
+            mouse_down = true;
+            mouse_location_to_controller = new Point(l[7].Width / 2, l[7].Height / 2);
+            OnCursorMove(sender, e);
+        }
+        /// <summary>
+        /// While pressed, the cursor follows the pointer over the palette or over itself.
+        /// </summary>
+        public void OnCursorMove(object sender, MouseEventArgs e)
+        {
+            if (mouse_down)
+            {
+                Pick(sender == l[7] ? new Point(l[7].Left + e.X, l[7].Top + e.Y) : e.Location);
+            }
+        }
+        /// <summary>
+        /// Moves the cursor to the wheel point under p (palette coordinates), pulled onto the rim
+        /// when outside, and makes that point's colour the current one.
+        /// </summary>
+        public unsafe void Pick(Point p)
+        {
+            double x = p.X - mouse_location_to_controller.X, y = p.Y - mouse_location_to_controller.Y, h, s;
+            Module1.Location2HSV(&x, &y, &h, &s);
+            byte r, g, b;
+            Module1.HSVtoRGB(&r, &g, &b, (int)h, (int)s, (int)Setting.V);
+            Place(x, y, h, s, Color.FromArgb(r, g, b));
+        }
+        /// <summary>
+        /// Makes color the current one and places the cursor on it.
+        /// </summary>
+        public unsafe void Pick(Color color)
+        {
+            int max = Math.Max(color.R, Math.Max(color.G, color.B));
+            int s = max == 0 ? 0 : (max - Math.Min(color.R, Math.Min(color.G, color.B))) * 100 / max;
+            double x, y;
+            Module1.HSV2Location((int)color.GetHue(), s, &x, &y);
+            Place(x, y, color.GetHue(), s, color);
+        }
+        void Place(double x, double y, double h, double s, Color color)
+        {
+            Setting.H = h;
+            Setting.S = s;
+            Setting.color = color;
+            l[7].Location = new Point((int)x, (int)y);
+            l[7].BackgroundImage = Module1.PaintCircle(23, 2, Color.White, color);
+        }
+        static setting_panel.Csetting_panel Setting => (setting_panel.Csetting_panel)CCommon.PanelPtrs[1];
+        /// <summary>
+        /// The tabs: Trigger Reaction (l[2]) or Lighting (l[1]); the choice goes to slot 4.
+        /// </summary>
+        public unsafe void OnTab(object sender, MouseEventArgs e)
+        {
+            is_input = sender == l[2];
+            Update();
+            Module1.SetFunction(Module1.oem, (byte)(is_input ? 1 : 0), Module1.control_id, 4);
+        }
+        /// <summary>
+        /// Steady (Name "0") or flash (Name "1"); the choice goes to slot 5.
+        /// </summary>
+        public unsafe void OnBlink(object sender, MouseEventArgs e)
+        {
+            is_blink = ((MyLabel)sender).Name == "1";
+            Update();
+            Module1.SetFunction(Module1.oem, (byte)(is_blink ? 1 : 0), Module1.control_id, 5);
         }
         /// <summary>
         /// Redraws the panel from is_input and is_blink. Update reads color_slot[Module1.color_id],

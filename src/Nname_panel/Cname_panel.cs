@@ -1,5 +1,6 @@
 using Nname_panel;
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -239,6 +240,8 @@ namespace Nname_panel
 			buttonl[3].MouseUp += OnClear;
 			buttonl[1].MouseUp += OnReset;
 			buttonl[4].MouseUp += OnReset;
+			buttonl[2].MouseUp += OnDone;
+			buttonl[5].MouseUp += OnDone;
 			GC.KeepAlive(this);
 		}
 
@@ -263,6 +266,58 @@ namespace Nname_panel
 		{
 			Update();
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Done: keeps the typed names in the settings panel's lists, a blank box keeping the
+		/// channel's own name, hands the lists to the control panels' drop-downs and hides the panel.
+		/// </summary>
+		public void OnDone(object sender, MouseEventArgs e)
+		{
+			setting_panel.Csetting_panel setting = (setting_panel.Csetting_panel)CCommon.PanelPtrs[1];
+			setting.output_str = Names(0, 12);
+			setting.input_str = Names(12, 12);
+			setting.en_an_str = Names(24, 2);
+			setting.en_di_str = Names(26, 2);
+			clutch_panel.Cclutch_panel.Update(setting.output_str);
+			Nkeil_panel.Ckeil_panel.Update(setting.output_str, setting.input_str);
+			Nt80a_panel.Ct80a_panel.Update(setting.output_str, setting.input_str);
+			Nencoder_panel.Cencoder_panel.Update(setting.en_an_str, setting.en_di_str);
+			Nrespond_led.Crespond_led.Update(setting.input_str);
+			@base.Hide();
+			GC.KeepAlive(this);
+		}
+
+		string[] Names(int first, int count)
+		{
+			string[] names = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				names[i] = textbox[first + i].Text == "" ? textl[first + i].Text : textbox[first + i].Text;
+			}
+			return names;
+		}
+
+		/// <summary>
+		/// Puts the last kept names back into the boxes; a channel that kept its own name gets an
+		/// empty box with its placeholder.
+		/// </summary>
+		public void Update()
+		{
+			setting_panel.Csetting_panel setting = (setting_panel.Csetting_panel)CCommon.PanelPtrs[1];
+			string[] kept = setting.output_str.Concat(setting.input_str).Concat(setting.en_an_str).Concat(setting.en_di_str).ToArray();
+			for (int i = 0; i < 28; i++)
+			{
+				textbox[i].Text = kept[i] == textl[i].Text ? "" : kept[i];
+				if (textbox[i].Text == "")
+				{
+					noticel[i].BringToFront();
+				}
+				else
+				{
+					noticel[i].SendToBack();
+				}
+			}
 		}
 
 		public void OnKeyPress(object sender, KeyPressEventArgs e)

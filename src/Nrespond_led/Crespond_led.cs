@@ -44,7 +44,7 @@ namespace Nrespond_led
 			l[1].Location = location;
 			size = new Size(30, 30);
 			l[1].Size = size;
-			l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+			l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 			location = new Point(15, 565);
 			l[2].Location = location;
 			size = new Size(330, 32);

@@ -39,7 +39,7 @@ namespace Nrpm_panel
 			Crpm_panel.l[0].BackgroundImage = Module1.PaintLabelA(5, 1, 1160, 615, c3, c2, c);
 			Crpm_panel.l[1].Location = new Point(1110, 10);
 			Crpm_panel.l[1].Size = new Size(30, 30);
-			Crpm_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+			Crpm_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 			Crpm_panel.l[1].MouseDown += new MouseEventHandler(this.HideBase);
 			num = 2;
 			while (num <= 9)
@@ -293,6 +293,79 @@ namespace Nrpm_panel
 			Crpm_panel.map.Select(this.x1, this.y1, num, num2);
 			GC.KeepAlive(this);
 		}
+
+		/// <summary>
+		/// Starts a selection at the cell under the pointer; the background gets the same bias as in
+		/// OnMouseMove.
+		/// </summary>
+		public void OnMouseDown(object sender, MouseEventArgs e)
+		{
+			Point p = Crpm_panel.map.@base.PointToClient(((Control)sender).PointToScreen(e.Location));
+			if (sender == Crpm_panel.map.@base)
+			{
+				p.Offset(15, 10);
+			}
+			this.x1 = this.x2 = p.X / 45;
+			this.y1 = this.y2 = p.Y / 40;
+			Crpm_panel.map.Select(this.x1, this.y1, this.x2, this.y2);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// A colour picked in this panel's palette colours the selected cells.
+		/// </summary>
+		public void OnPaletteDown(object sender, MouseEventArgs e)
+		{
+			Crpm_panel.led_panel.OnPaletteDown(sender, e);
+			this.ColourSelection();
+		}
+
+		public void OnCursorMove(object sender, MouseEventArgs e)
+		{
+			Crpm_panel.led_panel.OnCursorMove(sender, e);
+			if (Crpm_panel.led_panel.mouse_down)
+			{
+				this.ColourSelection();
+			}
+		}
+
+		void ColourSelection()
+		{
+			Color color = ((setting_panel.Csetting_panel)CCommon.PanelPtrs[1]).color;
+			Crpm_panel.map.SetV(this.x1, this.y1, this.x2, this.y2, color.ToArgb());
+		}
+
+		/// <summary>
+		/// The LED switch turns the selected cells off.
+		/// </summary>
+		public void OnToggleLight(object sender, MouseEventArgs e)
+		{
+			Crpm_panel.map.SetV(this.x1, this.y1, this.x2, this.y2, 0);
+		}
+
+		/// <summary>
+		/// Restore brings back the map as it was when the panel was opened, which is how it was left
+		/// when it was last closed.
+		/// </summary>
+		public void OnReset(object sender, MouseEventArgs e)
+		{
+			Array.Copy(this.kept ?? new int[Crpm_panel.map.max], Crpm_panel.map.v, Crpm_panel.map.max);
+			Crpm_panel.map.Update(0, 0, Crpm_panel.map.column - 1, Crpm_panel.map.row - 1);
+		}
+
+		/// <summary>
+		/// Back and Done hide the panel; the map stays as edited.
+		/// </summary>
+		public void HideBase(object sender, MouseEventArgs e)
+		{
+			Crpm_panel.l[0].Hide();
+			this.kept = (int[])Crpm_panel.map.v.Clone();
+		}
+
+		/// <summary>
+		/// The map as it was left when the panel was last closed; null until then, an empty map.
+		/// </summary>
+		public int[] kept;
 
 		/// <summary>
 		/// Starts at 100, outside the grid, so the first move always counts as a change.

@@ -36,7 +36,7 @@ namespace Nsave_as_form
 				// l[0] covers the whole form so drag events reach it. base.Size is already
 				// 330x210, set by InitializeComponent above.
 				Csave_as_form.l[0].Size = base.Size;
-				Csave_as_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\message_box.png");
+				Csave_as_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/message_box.png");
 				Csave_as_form.l[0].MouseDown += new MouseEventHandler(this.OnMouseDown);
 				Csave_as_form.l[0].MouseMove += new MouseEventHandler(this.OnMouseMove);
 				Csave_as_form.l[0].MouseUp += new MouseEventHandler(this.OnMouseUp);
@@ -58,7 +58,7 @@ namespace Nsave_as_form
 				Csave_as_form.l[4].Top = Csave_as_form.l[3].Height / 2 - Csave_as_form.l[4].Height / 2;
 				Csave_as_form.l[4].MouseDown += new MouseEventHandler(this.OnConfirmDown);
 				Csave_as_form.l[4].MouseUp += new MouseEventHandler(this.OnConfirm);
-				Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_normal.png");
+				Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
 				Csave_as_form.l[2].Location = new Point(275, 10);
 				Csave_as_form.l[2].Size = new Size(45, 28);
 				Csave_as_form.l[2].MouseEnter += new EventHandler(this.OnCloseEnter);
@@ -151,25 +151,25 @@ namespace Nsave_as_form
 
 		public void OnCloseEnter(object sender, EventArgs e)
 		{
-			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_enter.png");
+			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_enter.png");
 			GC.KeepAlive(this);
 		}
 
 		public void OnCloseLeave(object sender, EventArgs e)
 		{
-			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_normal.png");
+			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
 			GC.KeepAlive(this);
 		}
 
 		public void OnClose(object sender, MouseEventArgs e)
 		{
-			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_normal.png");
+			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
 			base.Close();
 		}
 
 		public void OnClosePressed(object sender, MouseEventArgs e)
 		{
-			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\close_pressed.png");
+			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_pressed.png");
 			GC.KeepAlive(this);
 		}
 

@@ -25,25 +25,15 @@ namespace Nt80a_panel {
             l[0].Location = new Point(825, 70);
             l[0].Size = new Size(360, 615);
             l[0].Parent = parent;
-            l[0].BackgroundImage = Module1.PaintLabelA(border: 1
-                                                , width: 360
-                                                , height: 615
-                                                , border_color: Color.FromArgb(30, 255, 255, 255)
-                                                , fore_color: Color.FromArgb(28, 28, 28)
-                                                , back_color: Color.FromArgb(28, 28, 28));
+            l[0].BackgroundImage = Module1.PaintLabelA(1, 1, 360, 615, Color.FromArgb(30, 255, 255, 255), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
             //back
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\back_2.png");
+            l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
             //save
             l[2].Location = new Point(15, 565);
             l[2].Size = new Size(330, 32);
-            l[2].BackgroundImage = Module1.PaintLabelA(border: 4
-                                                , width: 330
-                                                , height: 32
-                                                , border_color: Color.FromArgb(46, 255, 255, 255)
-                                                , fore_color: Color.FromArgb(38, 38, 38)
-                                                , back_color: Color.FromArgb(38, 38, 38));
+            l[2].BackgroundImage = Module1.PaintLabelA(4, 1, 330, 32, Color.FromArgb(46, 255, 255, 255), Color.FromArgb(38, 38, 38), Color.FromArgb(38, 38, 38));
             for (int b = 3; b <= 5; b++) {
                 l[b].AutoSize = true;
             }
@@ -70,7 +60,7 @@ namespace Nt80a_panel {
             //picture
             l[6].Location = new Point(15, 116);
             l[6].Size = new Size(72, 73);
-            l[6].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\t80a.png");
+            l[6].BackgroundImage = new Bitmap(Application.StartupPath + "/images/t80a.png");
             combobox_up.parent = l[0];
             combobox_up.size = new Size(width: 255, height: 32);
             combobox_up.location = new Point(90, 105);

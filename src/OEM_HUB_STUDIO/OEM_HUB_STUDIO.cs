@@ -67,7 +67,7 @@ namespace OEM_HUB_STUDIO
 					MyLabel myLabel = new MyLabel();
 					myLabel.Parent = this;
 					myLabel.Size = new Size(1200, 700);
-					myLabel.BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\home.png");
+					myLabel.BackgroundImage = new Bitmap(Application.StartupPath + "/images/home.png");
 					CCommon.PanelPtrs[0] = new Chome_panel();
 					this.panel_home = (global::Chome_panel)CCommon.PanelPtrs[0];
 					this.panel_home.parent = myLabel;
@@ -116,6 +116,12 @@ namespace OEM_HUB_STUDIO
 					this.setting_panel = (global::setting_panel.Csetting_panel)CCommon.PanelPtrs[1];
 					this.setting_panel.parent = myLabel;
 					this.setting_panel.Set();
+					// The drop-downs start with the channels' own names.
+					this.name_panel.OnDone(null, null);
+					foreach (MyLabel save in new[] { Nkeil_panel.Ckeil_panel.l[2], Nkeil_panel.Ckeil_panel.l[5], Nt80a_panel.Ct80a_panel.l[2], Nt80a_panel.Ct80a_panel.l[5], global::clutch_panel.Cclutch_panel.l[3], global::clutch_panel.Cclutch_panel.l[6], Nencoder_panel.Cencoder_panel.l[3], Nencoder_panel.Cencoder_panel.l[6], Nrespond_led.Crespond_led.l[2], Nrespond_led.Crespond_led.l[5] })
+					{
+						save.MouseUp += this.OnSave;
+					}
 					// Each loop sets Module1.color_id before calling Update on slot i. Keep the
 					// assignment first, because it is the only per-slot value set before Update
 					// runs. Each of the four colour palettes has 14 slots, 0 to 13.
@@ -598,7 +604,7 @@ namespace OEM_HUB_STUDIO
 				base.FormBorderStyle = FormBorderStyle.None;
 				this.Name = "CAN_HUB_STUDIO";
 				this.Text = "CAN_HUB_STUDIO";
-				base.Icon = new Icon(Application.StartupPath + "\\images\\CAN HUB.ico");
+				base.Icon = new Icon(Application.StartupPath + "/images/CAN HUB.ico");
 				GC.KeepAlive(this);
 			}
 		}

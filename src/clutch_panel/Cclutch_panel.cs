@@ -45,11 +45,11 @@ namespace clutch_panel
 
             l[1].Location = new Point(320, 10);
             l[1].Size = new Size(30, 30);
-            l[1].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "\\images\\back_2.png");
+            l[1].BackgroundImage = new Bitmap(System.Windows.Forms.Application.StartupPath + "/images/back_2.png");
 
             l[2].Location = new Point(25, 170);
             l[2].Size = new Size(314, 207);
-            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "\\images\\clutch.png");
+            l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/clutch.png");
 
             l[3].Location = new Point(15, 565);
             l[3].Size = new Size(330, 32);
