@@ -76,7 +76,9 @@ namespace Ndistributor_form
                 user_name.Font = new Font("Source Han Sans SC Normal", 10.5f);
                 user_name.KeyPress += OnKeyPress;
                 user_name.LostFocus += OnLostFocus;
-                // The placeholder lies over the box until it is clicked.
+                // The placeholder lies over the box until it is clicked. Named, it leaves the focus
+                // with the box, as the name panel's placeholders do.
+                noticel.Name = "noticel";
                 noticel.Parent = basel;
                 noticel.Size = user_name.Size;
                 noticel.Location = user_name.Location;

@@ -148,10 +148,14 @@ namespace setting_panel {
             }
         }
         public void OpenHelpPage(object sender, MouseEventArgs e) {
-            // Opens the guidebook with the shell's default handler for .htm files; where the desktop
-            // has none, nothing opens.
+            // Opens the guidebook with the shell's default handler for .htm files. Mono hands no
+            // document to one, so elsewhere it goes to the desktop's handler, xdg-open; where there is
+            // none, nothing opens.
             try {
-                System.Diagnostics.Process.Start(Application.StartupPath + @"/files/can hub guidebook.htm");
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + Application.StartupPath + "/files/can hub guidebook.htm\"");
+                else
+                    System.Diagnostics.Process.Start(Application.StartupPath + @"/files/can hub guidebook.htm");
             }
             catch (System.ComponentModel.Win32Exception) {
             }
