@@ -33,6 +33,7 @@ public unsafe class LinkTests
         Ui.Plug("");
         Ui.Do(f =>
         {
+            f.setting_panel.OnBack2Setting(null, null);
             Ui.Click(f.lock_panel.ltext[2]);
             f.setting_panel.led_brightness.Update(40);
             f.setting_panel.led_brightness.Send();

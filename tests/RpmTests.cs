@@ -27,7 +27,7 @@ public class RpmTests
         Assert.Equal(6, cells.Count(v => v != 0));
         Assert.Equal(Color.FromArgb(colour), Ui.Get(f => Crpm_panel.map.l[12].BackColor));
         Ui.Do(f => Ui.Click(Crpm_panel.led_panel.l[5]));
-        Assert.All(Crpm_panel.map.v, v => Assert.Equal(0, v));
+        Assert.All(Ui.Get(f => Crpm_panel.map.v), v => Assert.Equal(0, v));
     }
 
     [Fact]

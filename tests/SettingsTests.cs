@@ -70,13 +70,13 @@ public class SettingsTests
         });
         Assert.Equal("ERROR", refused);
         Assert.False(saved);
-        Assert.True(Cdistributor_form.savef);
+        Assert.True(Ui.Get(f => Cdistributor_form.savef));
         InDialog(f => f.setting_panel.distributor_button, () =>
         {
             Cdistributor_form.user_name.Text = "Bob";
             Ui.Click(Cdistributor_form.l[2]);
         });
-        Assert.False(Cdistributor_form.savef);
+        Assert.False(Ui.Get(f => Cdistributor_form.savef));
         Assert.Equal("Alice", Ui.Get(f => Cdistributor_form.user_name.Text));
     }
 

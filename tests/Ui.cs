@@ -10,16 +10,20 @@ using Xunit;
 
 /// <summary>
 /// The main form, built once with new OEM_HUB_STUDIO(args) as main builds it and run on its own UI
-/// thread, and the stand-in hub's state file, in a temporary folder. Tests reach the panels'
-/// static controls through Get and Do only: under Mono, the first thread to build a control also
-/// receives the worker's reports.
+/// thread, and the stand-in hub's state file, in a temporary folder. Test bodies reach the panels'
+/// static controls only inside Get and Do: Mono may build a class's statics when a method that
+/// names them is compiled, and the first thread to build a control receives the worker's reports.
 /// </summary>
 static unsafe class Ui
 {
     public static readonly string State = Path.Combine(Path.GetTempPath(), "hub-state-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
     static OEM_HUB_STUDIO.OEM_HUB_STUDIO form;
 
-    static Ui() => Environment.SetEnvironmentVariable("HUB_STATE", State);
+    static Ui()
+    {
+        Environment.SetEnvironmentVariable("HUB_STATE", State);
+        AppDomain.CurrentDomain.ProcessExit += (s, e) => form?.Invoke((Action)form.Close);
+    }
 
     public static OEM_HUB_STUDIO.OEM_HUB_STUDIO Form
     {
