@@ -19,6 +19,10 @@ public class Ctrackbar {
     public int min = 0;
     public int value = 0;
     /// <summary>
+    /// The hub slot that the value goes to.
+    /// </summary>
+    public int id = 0;
+    /// <summary>
     /// Builds the whole control tree under parent. parent and location must be set before calling,
     /// and the image files must exist under the startup folder or Bitmap throws.
     /// </summary>
@@ -153,5 +157,4 @@ public class Ctrackbar {
     public unsafe void Send() {
         Module1.SetFunction(Module1.oem, (byte)value, Module1.control_id, (byte)id);
     }
-    public int id = 0;
 }
