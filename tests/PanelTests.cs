@@ -46,6 +46,9 @@ public class PanelTests
         {
             Ui.Click(Ckeil_panel.combobox.item1.l[1]);
             Ui.Click(Ckeil_panel.combobox.item[3].l[1]);
+            Ui.Click(Ckeil_panel.buttonl[3]);
+            Ui.Click(Ckeil_panel.led_panel.l[2]);
+            Ui.Click(Ckeil_panel.led_panel.l[11]);
         });
         Assert.Equal(Ui.Get(f => Ckeil_panel.combobox.str[3]), Ui.Get(f => Ckeil_panel.combobox.item1.l[1].Text));
         Assert.False(Ui.Get(f => Ckeil_panel.combobox.@base.Visible));
@@ -57,9 +60,9 @@ public class PanelTests
         });
         Assert.Equal(4, Ui.Slots(71)[1]);
         Ui.Press(1, 72);
-        Ui.Wait(f => Ckeil_panel.combobox.item1.index == 0);
+        Ui.Wait(f => Ckeil_panel.combobox.item1.index == 0 && Ckeil_panel.buttonl[0].Width == 16 && !Ckeil_panel.led_panel.is_input && !Ckeil_panel.led_panel.is_blink && Ckeil_panel.led_panel.l[3].Visible && !Ckeil_panel.led_panel.l[4].Visible);
         Ui.Press(1, 71);
-        Ui.Wait(f => Ckeil_panel.combobox.item1.index == 3 && Ckeil_panel.combobox.item1.l[1].Text == Ckeil_panel.combobox.str[3]);
+        Ui.Wait(f => Ckeil_panel.combobox.item1.index == 3 && Ckeil_panel.combobox.item1.l[1].Text == Ckeil_panel.combobox.str[3] && Ckeil_panel.buttonl[2].Width == 16 && Ckeil_panel.led_panel.is_input && Ckeil_panel.led_panel.is_blink && !Ckeil_panel.led_panel.l[3].Visible);
     }
 
     [Fact]
@@ -82,5 +85,9 @@ public class PanelTests
         Ui.Do(f => Ui.Click(Cencoder_panel.l[8]));
         Assert.Equal(new[] { false, true }, Ui.Get(f => new[] { Cencoder_panel.combobox_an.item1.l[0].Visible, Cencoder_panel.combobox_di.item1.l[0].Visible }));
         Assert.Equal(1, Ui.Slots(74)[3]);
+        Ui.Press(4, 75);
+        Ui.Wait(f => Cencoder_panel.combobox_an.item1.l[0].Visible && Cencoder_panel.l[9].Width == 16);
+        Ui.Press(4, 74);
+        Ui.Wait(f => Cencoder_panel.combobox_di.item1.l[0].Visible && Cencoder_panel.l[10].Width == 16);
     }
 }

@@ -117,10 +117,17 @@ namespace Nkeil_panel
         public unsafe void OnMode(object sender, MouseEventArgs e)
         {
             int mode = Convert.ToInt16(((MyLabel)sender).Name);
+            ShowMode(mode);
+            Module1.SetFunction(Module1.oem, (byte)mode, Module1.control_id, 3);
+        }
+        /// <summary>
+        /// Marks the mode: 0 Press, 1 Lock.
+        /// </summary>
+        public static void ShowMode(int mode)
+        {
             Module1.Mark(buttonl[2 * mode], buttonl[2 - 2 * mode]);
             buttonl[1 + 2 * mode].ForeColor = Color.White;
             buttonl[3 - 2 * mode].ForeColor = Color.FromArgb(169, 169, 169);
-            Module1.SetFunction(Module1.oem, (byte)mode, Module1.control_id, 3);
         }
                     public static bool ready = false;
         public static Ccombobox combobox = new Ccombobox();

@@ -127,13 +127,35 @@ namespace OEM_HUB_STUDIO
 		};
 
 		/// <summary>
-		/// The page-1 answer: each drop-down shows the choice stored in its slot.
+		/// The page-1 answer: each drop-down shows the choice stored in its slot, and the panel its
+		/// mode (slot 3), LED tab (slot 4) and steady or flash (slot 5).
 		/// </summary>
 		public void ShowSlots(int[] slots)
 		{
 			foreach (Ccombobox combobox in this.Comboboxes())
 			{
 				combobox.Select(slots[combobox.id]);
+			}
+			if (this.kind == 1)
+			{
+				Nkeil_panel.Ckeil_panel.ShowMode(slots[3]);
+			}
+			if (this.kind == 4)
+			{
+				Nencoder_panel.Cencoder_panel.ShowMode(slots[3]);
+			}
+			Cled_panel led = this.kind switch
+			{
+				1 => Nkeil_panel.Ckeil_panel.led_panel,
+				2 => Nt80a_panel.Ct80a_panel.led_panel,
+				5 => Nrespond_led.Crespond_led.led_panel,
+				_ => null
+			};
+			if (led != null)
+			{
+				led.is_input = slots[4] == 1;
+				led.is_blink = slots[5] == 1;
+				led.Update();
 			}
 		}
 
