@@ -58,18 +58,20 @@ public class SettingsTests
     public void Name_dialog_refuses_an_empty_name_accepts_one_and_keeps_only_an_accepted_one()
     {
         string refused = null;
-        bool saved = true;
+        bool saved = true, covered = true;
         InDialog(f => f.setting_panel.distributor_button, () =>
         {
             Cdistributor_form.user_name.Text = "";
             Ui.Click(Cdistributor_form.l[3]);
             refused = Cdistributor_form.user_name.Text;
             saved = Cdistributor_form.savef;
+            covered = Ui.Front(Cdistributor_form.noticel);
             Cdistributor_form.user_name.Text = "Alice";
             Ui.Click(Cdistributor_form.l[4]);
         });
         Assert.Equal("ERROR", refused);
         Assert.False(saved);
+        Assert.False(covered);
         Assert.True(Ui.Get(f => Cdistributor_form.savef));
         InDialog(f => f.setting_panel.distributor_button, () =>
         {

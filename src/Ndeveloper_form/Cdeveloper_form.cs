@@ -267,6 +267,7 @@ namespace Ndeveloper_form
                 user_name.Text = "";
                 user_name.ForeColor = Color.Red;
                 user_name.Text ="非法输入";
+                noticel.SendToBack();
 
                 // Focus goes back to the form, not the box, so the error text stays visible until
                 // the user clicks in.

@@ -271,6 +271,7 @@ namespace Ndistributor_form
                 user_name.ForeColor = Color.Red;
                 user_name.Text ="非法输入";
                 user_name.Text = "ERROR";
+                noticel.SendToBack();
 
                 // Focuses the form rather than the box, leaving the error text in view.
                 Focus();
