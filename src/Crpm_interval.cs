@@ -101,9 +101,8 @@ public class Crpm_interval
       int num = 0;
       try
       {
-         // Text that does not parse becomes 0 and is then lifted above the lower neighbour. A
-         // value beyond Int16 range throws OverflowException, which is not caught here.
-         num = Convert.ToInt16(this.textbox[index].Text);
+         // Text that does not parse becomes 0 and is then lifted above the lower neighbour.
+         num = Convert.ToInt32(this.textbox[index].Text);
       }
       catch (FormatException)
       {
@@ -120,7 +119,7 @@ public class Crpm_interval
       {
          try
          {
-            num2 = Convert.ToInt16(this.textbox[index - 1].Text);
+            num2 = Convert.ToInt32(this.textbox[index - 1].Text);
          }
          catch (FormatException)
          {
@@ -138,7 +137,7 @@ public class Crpm_interval
       {
          try
          {
-            num3 = Convert.ToInt16(this.textbox[index + 1].Text);
+            num3 = Convert.ToInt32(this.textbox[index + 1].Text);
          }
          catch (FormatException)
          {

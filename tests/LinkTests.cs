@@ -65,6 +65,14 @@ public unsafe class LinkTests
         Assert.Equal(7, device->values[1]);
         Module1.SetFunction(device, 9, 42, 2);
         Assert.Equal(9, Ui.Slots(42)[2]);
+        Module1.SetFunction(device, 5, 42, 0);
+        for (int i = 0; i < 100 && device->report_page != 1; i++)
+        {
+            Module1.RequestIndex(device, 42);
+            Module1.UpdateDevice(device);
+        }
+        Module1.UpdateDevice(device);
+        Assert.Equal(new[] { 0, 5 }, new[] { device->report_page, device->extra_values[0] });
         File.Delete(Ui.State);
         Module1.UpdateDevice(device);
         Assert.Equal(new byte[] { 0, 0, 1 }, new[] { device->opened, device->connected, device->error });

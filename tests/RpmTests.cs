@@ -56,14 +56,14 @@ public class RpmTests
         var limits = Ui.Get(f =>
         {
             var boxes = Crpm_panel.rpm_interval.textbox;
-            string[] typed = { "", "", "", "5000", "6000", "1000", "x", "", "", "0" };
+            string[] typed = { "70000", "", "", "5000", "6000", "1000", "x", "", "", "0" };
             for (int i = 0; i < 10; i++)
                 boxes[i].Text = typed[i];
-            foreach (int i in new[] { 4, 5, 6, 9 })
+            foreach (int i in new[] { 0, 4, 5, 6, 9 })
                 Crpm_panel.rpm_interval.OnLostFocus(boxes[i], System.EventArgs.Empty);
             return boxes.Select(b => b.Text).ToArray();
         });
-        Assert.Equal(new[] { "4999", "1000", "1", "1" }, new[] { limits[4], limits[5], limits[6], limits[9] });
+        Assert.Equal(new[] { "59999", "4999", "1000", "1", "1" }, new[] { limits[0], limits[4], limits[5], limits[6], limits[9] });
     }
 
     [Fact]

@@ -171,13 +171,7 @@ namespace OEM_HUB_STUDIO
 					Nt80a_panel.Ct80a_panel.led_panel.l[7].MouseMove += this.OnCursorMove;
 					Nt80a_panel.Ct80a_panel.led_panel.l[6].MouseMove += this.OnCursorMove;
 					Nt80a_panel.Ct80a_panel.led_panel.l[6].MouseDown += this.OnPaletteDown;
-					// The respond_led handlers are attached twice, by this block and the next
-					// three lines. On that panel, every move or press on these labels therefore
-					// runs OnCursorMove or OnPaletteDown two times. The rpm panel gets none of
-					// these handlers.
-					Nrespond_led.Crespond_led.led_panel.l[7].MouseMove += this.OnCursorMove;
-					Nrespond_led.Crespond_led.led_panel.l[6].MouseMove += this.OnCursorMove;
-					Nrespond_led.Crespond_led.led_panel.l[6].MouseDown += this.OnPaletteDown;
+					// The rpm panel attaches its own palette handlers.
 					Nrespond_led.Crespond_led.led_panel.l[7].MouseMove += this.OnCursorMove;
 					Nrespond_led.Crespond_led.led_panel.l[6].MouseMove += this.OnCursorMove;
 					Nrespond_led.Crespond_led.led_panel.l[6].MouseDown += this.OnPaletteDown;

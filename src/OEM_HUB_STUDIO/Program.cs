@@ -277,7 +277,7 @@ namespace OEM_HUB_STUDIO
                 if (*(int*)(p + ReportPageOffset) == 0)
                 {
                     int* values = (int*)(p + ValuesOffset);
-                    for (int i = 0; i <= 52; i++)
+                    for (int i = 0; i < 52; i++)
                         values[i] = data[i];
                 }
                 else
