@@ -46,8 +46,7 @@ class CfunctionList
     public static void GetCarInfo()
     {
         //Open the file with jsonreader
-        StreamReader r = new StreamReader(Application.StartupPath + "/files/garage.json");
-        StreamReader r2;
+        using StreamReader r = new StreamReader(Application.StartupPath + "/files/garage.json");
 
         JsonTextReader jsonReader = new JsonTextReader(new StringReader(r.ReadToEnd()));
         JsonTextReader jsonReader2;
@@ -83,7 +82,7 @@ class CfunctionList
         {
             // The model name from garage.json doubles as the file name, so it must match a JSON
             // file under files.
-            r2 = new StreamReader(Application.StartupPath + "/files/" + carsInfo[i].name+".json");
+            using StreamReader r2 = new StreamReader(Application.StartupPath + "/files/" + carsInfo[i].name+".json");
             jsonReader2 = new JsonTextReader(new StringReader(r2.ReadToEnd()));
             if (jsonReader2.Read())
             {

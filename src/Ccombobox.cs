@@ -103,8 +103,8 @@ public class Ccombobox
 		{
 			do
 			{
-				// Removes the old rows before new ones are added.
-				list.Controls.Remove(list.Controls[0]);
+				// Disposes the old rows, which also removes them, before new ones are added.
+				list.Controls[0].Dispose();
 			}
 			while (list.Controls.Count != 0);
 		}

@@ -32,7 +32,8 @@ public class MyLabel : Label
 		Point location = new Point(0, 0);
 		PointF point = location;
 		color = ForeColor;
-		e.Graphics.DrawString(base.Text, Font, new SolidBrush(color), point, StringFormat.GenericTypographic);
+		using (SolidBrush brush = new SolidBrush(color))
+			e.Graphics.DrawString(base.Text, Font, brush, point, StringFormat.GenericTypographic);
 	}
 
 	protected override void OnMouseClick(MouseEventArgs e)

@@ -65,7 +65,8 @@ public class MyLabelFixedA : Label
 		// text draws at (32, 5).
 		Point location = new Point(num2 - size.Width / 2 + 2, num - size.Height / 2 - 2);
 		PointF point = location;
-		e.Graphics.DrawString(base.Text, Font, new SolidBrush(color), point, StringFormat.GenericTypographic);
+		using (SolidBrush brush = new SolidBrush(color))
+			e.Graphics.DrawString(base.Text, Font, brush, point, StringFormat.GenericTypographic);
 		GC.KeepAlive(this);
 	}
 

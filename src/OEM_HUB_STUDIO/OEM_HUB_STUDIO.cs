@@ -512,9 +512,9 @@ namespace OEM_HUB_STUDIO
 				{
 					this.motec_panel.ltext[num7 + 16].Text = "Normal";
 				}
-				// This pair writes two different labels, 25 and 26, so the Chinese text stays on
-				// ltext[25].
+				// ltext[25] and ltext[26] both start as 未启用.
 				this.motec_panel.ltext[25].Text = "未启用";
+				this.motec_panel.ltext[25].Text = "Disabled";
 				this.motec_panel.ltext[26].Text = "Disabled";
 				this.setting_panel.motec_hub.ltext[0].Text = "开通MOTEC 协议模式";
 				this.setting_panel.motec_hub.ltext[0].Text = "Activate Motec Mode";

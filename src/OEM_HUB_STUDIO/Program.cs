@@ -133,9 +133,10 @@ namespace OEM_HUB_STUDIO
             }
             catch (Exception ex)
             {
+                // An exception from startup or the message loop is reported, with exit code 1.
+                Console.Error.WriteLine(ex);
+                return 1;
             }
-            // Exceptions from startup and the message loop are swallowed, and the exit code is
-            // always 0.
             return 0;
         }
 
@@ -387,6 +388,8 @@ namespace OEM_HUB_STUDIO
             // Vertical gradient from color2 at the top to color3 at the bottom.
             Brush br = new LinearGradientBrush(p2, p1, color2, color3);
             graphics1.FillPath(br, gpPath1);
+            br.Dispose();
+            gpPath1.Dispose();
 
             if (penwidth != 0)
             {
@@ -417,7 +420,9 @@ namespace OEM_HUB_STUDIO
                 gpPath2.AddArc(penwidth2, width2 + x2, radius * 2, radius * 2, 90f, 90f);
                 gpPath2.AddLine(points[6], points[7]);
 
-                graphics1.DrawPath(new Pen(color1, penwidth), gpPath2);
+                using (Pen pen = new Pen(color1, penwidth))
+                    graphics1.DrawPath(pen, gpPath2);
+                gpPath2.Dispose();
             }
 
             graphics1.Dispose();
@@ -446,14 +451,18 @@ namespace OEM_HUB_STUDIO
             gpPath2 = new GraphicsPath();
             penwidth1 = (penwidth / 2);
             gpPath2.AddArc(penwidth1, penwidth1, dia1, dia1, 0f, 360f);
-            graphics1.FillPath(new SolidBrush(color2), gpPath2);
+            using (SolidBrush brush = new SolidBrush(color2))
+                graphics1.FillPath(brush, gpPath2);
+            gpPath2.Dispose();
             if (penwidth != 0)
             {
                 int dia2 = dia - (penwidth << 1);
 
                 gpPath1 = new GraphicsPath();
                 gpPath1.AddArc(penwidth1, penwidth1, dia2, dia2, 0f, 360f);
-                graphics1.DrawPath(new Pen(color1, penwidth), gpPath1);
+                using (Pen pen = new Pen(color1, penwidth))
+                    graphics1.DrawPath(pen, gpPath1);
+                gpPath1.Dispose();
             }
             graphics1.Dispose();
 
@@ -480,7 +489,9 @@ namespace OEM_HUB_STUDIO
             gpPath3 = new GraphicsPath();
             penwidth3 = penwidth1 / 2;
             gpPath3.AddArc(penwidth3, penwidth3, dia2, dia2, 0f, 360f);
-            graphics1.FillPath(new SolidBrush(color3), gpPath3);
+            using (SolidBrush brush = new SolidBrush(color3))
+                graphics1.FillPath(brush, gpPath3);
+            gpPath3.Dispose();
 
             if (penwidth1 != 0)
             {
@@ -488,7 +499,9 @@ namespace OEM_HUB_STUDIO
 
                 gpPath2 = new GraphicsPath();
                 gpPath2.AddArc(penwidth3, penwidth3, dia1, dia1, 0f, 360f);
-                graphics1.DrawPath(new Pen(color1, penwidth1), gpPath2);
+                using (Pen pen = new Pen(color1, penwidth1))
+                    graphics1.DrawPath(pen, gpPath2);
+                gpPath2.Dispose();
 
                 gpPath1 = new GraphicsPath();
 
@@ -501,7 +514,9 @@ namespace OEM_HUB_STUDIO
 
                 penwidth = (penwidth2 / 2) - 1;
                 gpPath1.AddArc(penwidth, penwidth, dia3, dia3, 0f, 360f);
-                graphics1.DrawPath(new Pen(color2, penwidth2), gpPath1);
+                using (Pen pen = new Pen(color2, penwidth2))
+                    graphics1.DrawPath(pen, gpPath1);
+                gpPath1.Dispose();
 
             }
             graphics1.Dispose();
