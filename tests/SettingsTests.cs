@@ -54,6 +54,13 @@ public class SettingsTests
         Assert.True(closed.Wait(5000));
     }
 
+    /// <summary>Presses Enter in a text box, as the keyboard does.</summary>
+    static void Enter(Control box)
+    {
+        var args = new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)13, IntPtr.Zero) };
+        box.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(box, args);
+    }
+
     [Fact]
     public void Name_dialog_refuses_an_empty_name_accepts_one_and_keeps_only_an_accepted_one()
     {
@@ -62,7 +69,9 @@ public class SettingsTests
         InDialog(f => f.setting_panel.distributor_button, () =>
         {
             Cdistributor_form.user_name.Text = "";
+            Enter(Cdistributor_form.user_name);
             Ui.Click(Cdistributor_form.l[3]);
+            Enter(Cdistributor_form.user_name);
             refused = Cdistributor_form.user_name.Text;
             saved = Cdistributor_form.savef;
             covered = Ui.Front(Cdistributor_form.noticel);

@@ -185,11 +185,13 @@ namespace Ndeveloper_form
         #region 关闭系
         public void OnCloseEnter(object sender, EventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_enter.png");
         }
 
         public void OnCloseLeave(object sender, EventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
         }
 
@@ -198,12 +200,14 @@ namespace Ndeveloper_form
         /// </summary>
         public void OnClose(object sender, MouseEventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
             Close();
         }
 
         public void OnClosePressed(object sender, MouseEventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_pressed.png");
         }
         #endregion
@@ -211,11 +215,13 @@ namespace Ndeveloper_form
         #region 联动保存系
         public void OnKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter key (char 13). A name is accepted unless it is empty or the default-settings
-            // name.
+            // Enter key (char 13). A name is accepted unless it is empty, the default-settings
+            // name or the error text.
             if (e.KeyChar == (char)13)
             {
-                if ((user_name.Text != "默认设置") && (user_name.Text != ""))
+                // Enter types nothing into the box, so the error text stays as it is shown.
+                e.Handled = true;
+                if ((user_name.Text != "默认设置") && (user_name.Text != "") && (user_name.Text != "非法输入"))
                 {
                     savef = true;
                     Close();
@@ -223,8 +229,7 @@ namespace Ndeveloper_form
                 }
                 else
                 {
-                    // Cleared first, then refilled with the red error text. That text is
-                    // non-empty, so pressing Enter again without editing is accepted.
+                    // Cleared first, then refilled with the red error text.
                     user_name.Text = "";
                     user_name.ForeColor = Color.Red;
                     user_name.Text = "非法输入";
@@ -247,7 +252,7 @@ namespace Ndeveloper_form
         {
             // The placeholder text passes the first check, so it is caught separately below and
             // only greyed, without saving.
-            if ((user_name.Text != "默认设置") && (user_name.Text != ""))
+            if ((user_name.Text != "默认设置") && (user_name.Text != "") && (user_name.Text != "非法输入"))
             {
                 if (user_name.Text == "请输入经销商名称")
                 {

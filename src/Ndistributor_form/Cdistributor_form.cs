@@ -187,22 +187,26 @@ namespace Ndistributor_form
         #region 关闭系
         public void OnCloseEnter(object sender, EventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_enter.png");
         }
 
         public void OnCloseLeave(object sender, EventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
         }
 
         public void OnClose(object sender, MouseEventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
             Close();
         }
 
         public void OnClosePressed(object sender, MouseEventArgs e)
         {
+            l[2].BackgroundImage.Dispose();
             l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_pressed.png");
         }
         #endregion
@@ -210,10 +214,13 @@ namespace Ndistributor_form
         #region 联动保存系
         public void OnKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (char 13) accepts any name except empty or the default-settings name.
+            // Enter (char 13) accepts any name except empty, the default-settings name or the
+            // error text.
             if (e.KeyChar == (char)13)
             {
-                if ((user_name.Text != "默认设置") && (user_name.Text != ""))
+                // Enter types nothing into the box, so the error text stays as it is shown.
+                e.Handled = true;
+                if ((user_name.Text != "默认设置") && (user_name.Text != "") && (user_name.Text != "ERROR"))
                 {
                     savef = true;
                     Close();
@@ -223,8 +230,7 @@ namespace Ndistributor_form
                 {
                     user_name.Text = "";
                     user_name.ForeColor = Color.Red;
-                    // Overwritten at once, so "ERROR" is what is displayed. Being non-empty, a
-                    // second Enter would accept it.
+                    // Overwritten at once, so "ERROR" is what is displayed.
                     user_name.Text = "非法输入";
                     user_name.Text = "ERROR";
                 }
@@ -244,7 +250,7 @@ namespace Ndistributor_form
 
         public void OnConfirm(object sender, MouseEventArgs e)
         {
-            if ((user_name.Text != "默认设置") && (user_name.Text != ""))
+            if ((user_name.Text != "默认设置") && (user_name.Text != "") && (user_name.Text != "ERROR"))
             {
                 // Placeholders pass the non-empty check, so each language's placeholder is
                 // intercepted here and only greyed.
