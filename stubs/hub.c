@@ -123,6 +123,8 @@ void Sleep(unsigned milliseconds) { usleep(milliseconds * 1000u); }
 
 unsigned timeBeginPeriod(unsigned period) { return 0; }
 
+unsigned timeEndPeriod(unsigned period) { return 0; }
+
 /* C's clock as Windows gives it: milliseconds since the program started. */
 static struct timespec start;
 

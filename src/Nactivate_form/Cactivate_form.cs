@@ -188,18 +188,21 @@ internal partial class Cactivate_form : Form
 
 	public void OnCloseEnter(object sender, EventArgs e)
 	{
+		l[2].BackgroundImage.Dispose();
 		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_enter.png"));
 		GC.KeepAlive(this);
 	}
 
 	public void OnCloseLeave(object sender, EventArgs e)
 	{
+		l[2].BackgroundImage.Dispose();
 		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
 		GC.KeepAlive(this);
 	}
 
 	public void OnClose(object sender, MouseEventArgs e)
 	{
+		l[2].BackgroundImage.Dispose();
 		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
 		Close();
 	}
@@ -207,6 +210,7 @@ internal partial class Cactivate_form : Form
 	public void OnClosePressed(object sender, MouseEventArgs e)
 	{
 		// The pressed image shows until MouseUp, which closes the form.
+		l[2].BackgroundImage.Dispose();
 		l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_pressed.png"));
 		GC.KeepAlive(this);
 	}

@@ -120,8 +120,10 @@ namespace Nfirmware_form
 				Cfirmware_form.l[1].Text = "Firmware Update";
 				Cfirmware_form.l[4].Text = "需要更新方向盘固件";
 				Cfirmware_form.l[4].Text = "New Firmware is required";
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - Cfirmware_form.l[4].Width / 2;
 				Cfirmware_form.l[6].Text = "更新";
 				Cfirmware_form.l[6].Text = "Update";
+				Cfirmware_form.l[6].Left = Cfirmware_form.l[5].Width / 2 - Cfirmware_form.l[6].Width / 2;
 				constructed = true;
 			}
 			finally
@@ -191,19 +193,23 @@ namespace Nfirmware_form
 		}
 		public void OnCloseEnter(object sender, EventArgs e)
 		{
+			Cfirmware_form.l[2].BackgroundImage.Dispose();
 			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_enter.png");
 		}
 		public void OnCloseLeave(object sender, EventArgs e)
 		{
+			Cfirmware_form.l[2].BackgroundImage.Dispose();
 			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 		}
 		public void OnClose(object sender, MouseEventArgs e)
 		{
+			Cfirmware_form.l[2].BackgroundImage.Dispose();
 			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
 			base.Close();
 		}
 		public void OnClosePressed(object sender, MouseEventArgs e)
 		{
+			Cfirmware_form.l[2].BackgroundImage.Dispose();
 			Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_pressed.png");
 		}
 		public void OnUpdate(object sender, MouseEventArgs e)
@@ -253,7 +259,8 @@ namespace Nfirmware_form
 		/// </summary>
 		public void FirmwareDoWork(object sender, DoWorkEventArgs e)
 		{
-			// Raises the system timer resolution to 1 ms so Sleep(10) lasts close to 10 ms.
+			// Raises the system timer resolution to 1 ms so Sleep(10) lasts close to 10 ms, until
+			// the loop ends.
 			Module1.timeBeginPeriod(1u);
 			int i = 0;
 			do
@@ -263,6 +270,7 @@ namespace Nfirmware_form
 				Module1.Sleep(10u);
 			}
 			while (this.running);
+			Module1.timeEndPeriod(1u);
 			// One final report after the loop, so the last count also reaches ProgressChanged.
 			this.firmware_worker.ReportProgress(0, i.ToString());
 		}

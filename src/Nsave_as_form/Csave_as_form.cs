@@ -91,6 +91,8 @@ namespace Nsave_as_form
 			{
 				this.components.Dispose();
 			}
+			// The text box is static, so this dialog's handler leaves it with the dialog.
+			Csave_as_form.textbox.KeyPress -= new KeyPressEventHandler(this.OnKeyPress);
 			GC.KeepAlive(this);
 		}
 
@@ -151,24 +153,28 @@ namespace Nsave_as_form
 
 		public void OnCloseEnter(object sender, EventArgs e)
 		{
+			Csave_as_form.l[2].BackgroundImage.Dispose();
 			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_enter.png");
 			GC.KeepAlive(this);
 		}
 
 		public void OnCloseLeave(object sender, EventArgs e)
 		{
+			Csave_as_form.l[2].BackgroundImage.Dispose();
 			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
 			GC.KeepAlive(this);
 		}
 
 		public void OnClose(object sender, MouseEventArgs e)
 		{
+			Csave_as_form.l[2].BackgroundImage.Dispose();
 			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_normal.png");
 			base.Close();
 		}
 
 		public void OnClosePressed(object sender, MouseEventArgs e)
 		{
+			Csave_as_form.l[2].BackgroundImage.Dispose();
 			Csave_as_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/close_pressed.png");
 			GC.KeepAlive(this);
 		}
@@ -178,9 +184,9 @@ namespace Nsave_as_form
 			bool flag = e.KeyChar == '\r';
 			if (flag)
 			{
-				// On Enter, "默认设置" and empty text are rejected and replaced with a red error
-				// message. Anything else, including the grey prompt, is accepted.
-				bool flag2 = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "";
+				// On Enter, "默认设置", empty text, the grey prompt and the error message are
+				// rejected and replaced with a red error message. Anything else is accepted.
+				bool flag2 = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "请输入自定义名称" || Csave_as_form.textbox.Text == "非法输入";
 				if (flag2)
 				{
 					Csave_as_form.textbox.Text = "";
@@ -213,7 +219,7 @@ namespace Nsave_as_form
 
 		public void OnConfirm(object sender, MouseEventArgs e)
 		{
-			bool flag = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "";
+			bool flag = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "非法输入";
 			if (flag)
 			{
 				Csave_as_form.textbox.Text = "";
@@ -223,8 +229,7 @@ namespace Nsave_as_form
 			}
 			else
 			{
-				// The untouched prompt text is refused on click without an error message. Unlike
-				// the Enter path, the error text itself ("非法输入") is accepted.
+				// The untouched prompt text is refused on click without an error message.
 				bool flag2 = Csave_as_form.textbox.Text == "请输入自定义名称";
 				if (flag2)
 				{

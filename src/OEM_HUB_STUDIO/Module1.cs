@@ -30,6 +30,9 @@ namespace OEM_HUB_STUDIO
         [DllImport("winmm.dll")]
         internal static extern uint timeBeginPeriod(uint uPeriod);
 
+        [DllImport("winmm.dll")]
+        internal static extern uint timeEndPeriod(uint uPeriod);
+
         [DllImport("msvcrt.dll")]
         internal static extern int clock();
 
