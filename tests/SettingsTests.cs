@@ -10,7 +10,7 @@ public class SettingsTests
     public void Help_opens_the_guidebook_with_the_desktop_handler_and_nothing_without_one()
     {
         string bin = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "handler" + Environment.TickCount)).FullName;
-        File.WriteAllText(bin + "/xdg-open", "#!/bin/sh\necho \"$1\" > " + bin + "/opened\n");
+        File.WriteAllText(bin + "/xdg-open", "#!/bin/sh\necho \"$1\" > " + bin + "/page && /bin/mv " + bin + "/page " + bin + "/opened\n");
         System.Diagnostics.Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
         string path = Environment.GetEnvironmentVariable("PATH");
         try
