@@ -89,6 +89,16 @@ public class SettingsTests
         });
         Assert.False(Ui.Get(f => Cdistributor_form.savef));
         Assert.Equal("Alice", Ui.Get(f => Cdistributor_form.user_name.Text));
+        Assert.False(Ui.Get(f =>
+        {
+            using (var save = new Nsave_as_form.Csave_as_form())
+            {
+                save.Show();
+                Enter(Nsave_as_form.Csave_as_form.textbox);
+                Enter(Nsave_as_form.Csave_as_form.textbox);
+                return Nsave_as_form.Csave_as_form.savef;
+            }
+        }));
     }
 
     [Fact]

@@ -184,6 +184,8 @@ namespace Nsave_as_form
 			bool flag = e.KeyChar == '\r';
 			if (flag)
 			{
+				// Enter types nothing into the box, so the error text stays as it is shown.
+				e.Handled = true;
 				// On Enter, "默认设置", empty text, the grey prompt and the error message are
 				// rejected and replaced with a red error message. Anything else is accepted.
 				bool flag2 = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "请输入自定义名称" || Csave_as_form.textbox.Text == "非法输入";
