@@ -58,20 +58,20 @@ public partial class Csparkle
 
    public void OnMouseDown(object sender, MouseEventArgs e)
    {
-      Module1.tk = Module1.clock();
-      Module1.ti = true;
-      Module1.th = e.Location;
+      Module1.sparkle_clock = Module1.clock();
+      Module1.sparkle_mouse_down = true;
+      Module1.sparkle_location_to_controller = e.Location;
       this.@base.Focus();
       GC.KeepAlive(this);
    }
 
    public void OnMouseMove(object sender, MouseEventArgs e)
    {
-      if (Module1.ti)
+      if (Module1.sparkle_mouse_down)
       {
          // The offset grabbed in MouseDown is subtracted so the knob does not jump to the cursor.
          // Top is clamped to 0..360, which is the 380 px track minus the 20 px knob.
-         int num = this.@base.PointToClient(Control.MousePosition).Y - Module1.th.Y;
+         int num = this.@base.PointToClient(Control.MousePosition).Y - Module1.sparkle_location_to_controller.Y;
          bool flag = num < 0;
          if (flag)
          {
@@ -91,6 +91,6 @@ public partial class Csparkle
 
    public void OnMouseUp(object sender, MouseEventArgs e)
    {
-      Module1.ti = false;
+      Module1.sparkle_mouse_down = false;
    }
 }

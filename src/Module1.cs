@@ -60,11 +60,9 @@ public class Clight_board
             int j = i + 1;
             ltext[i].Text = Convert.ToString(j);
             ltext[i].Font = font;
-            int lup3 = ltext[i].Width / 2;
             // Centres the number on its light; the +1 nudges it down and right by one pixel.
-            ltext[i].Left = l[i].Width / 2 - lup3 + 1;
-            int lup2 = ltext[i].Height / 2;
-            ltext[i].Top = l[i].Height / 2 - lup2 + 1;
+            ltext[i].Left = l[i].Width / 2 - ltext[i].Width / 2 + 1;
+            ltext[i].Top = l[i].Height / 2 - ltext[i].Height / 2 + 1;
         }
 
         // temp holds the last shown state of each light as boxed Int16, all 0 at start to match

@@ -12,7 +12,7 @@ public class MyTextBoxB : MyTextBox
 		try
 		{
 			// The parse only checks that the text is valid; the result is discarded.
-			int MaxValue = (int)Convert.ToUInt64(base.Text);
+			Convert.ToUInt64(base.Text);
 		}
 		catch (OverflowException)
 		{

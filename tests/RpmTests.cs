@@ -86,6 +86,6 @@ public class RpmTests
             return new[] { bottom, top, knob.Top, Csparkle.l[2].Height };
         });
         Assert.Equal(new[] { 360, 0, 0, 3 }, tops);
-        Assert.False(OEM_HUB_STUDIO.Module1.ti);
+        Assert.False(OEM_HUB_STUDIO.Module1.sparkle_mouse_down);
     }
 }

@@ -137,15 +137,15 @@ namespace Nfirmware_form
 			}
 		}
 		/// <summary>
-		/// With A_0 false, only base disposal runs; the component container is released only on an
+		/// With disposing false, only base disposal runs; the component container is released only on an
 		/// explicit Dispose.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					System.ComponentModel.Container container = this.components;
 					if (container != null)
@@ -156,7 +156,7 @@ namespace Nfirmware_form
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 		public void InitializeComponent()

@@ -55,10 +55,8 @@ namespace Nkeil_panel
             // Centres "Save" inside l[2]: AutoSize gives the text size, and half of it is
             // subtracted from half the bar size. It is then reparented so the offsets are relative
             // to the bar.
-            int lup3 = l[5].Width / 2;
-            l[5].Left = l[2].Width / 2 - lup3;
-            int lup2 = l[5].Height / 2;
-            l[5].Top = l[2].Height / 2 - lup2;
+            l[5].Left = l[2].Width / 2 - l[5].Width / 2;
+            l[5].Top = l[2].Height / 2 - l[5].Height / 2;
             l[5].Parent = l[2];
 
             combobox.parent = l[0];

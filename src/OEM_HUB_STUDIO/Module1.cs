@@ -17,9 +17,9 @@ namespace OEM_HUB_STUDIO
         internal static int color_id;
 
         // The flash knob's drag: press time, pressed flag and grab point.
-        internal static int tk;
-        internal static bool ti;
-        internal static Point th;
+        internal static int sparkle_clock;
+        internal static bool sparkle_mouse_down;
+        internal static Point sparkle_location_to_controller;
 
         [DllImport("hid_hub.dll")]
         static extern int GetHandle(int vendor, int product, int* index, void** handle);

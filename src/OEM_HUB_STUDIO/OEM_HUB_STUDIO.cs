@@ -221,7 +221,7 @@ namespace OEM_HUB_STUDIO
 		/// Disposal helper called from Dispose(true). It releases the designer component container
 		/// when one exists.
 		/// </summary>
-		private void act()
+		private void DisposeComponents()
 		{
 			if (this.components != null)
 			{
@@ -401,10 +401,8 @@ namespace OEM_HUB_STUDIO
 				for (int n = 3; n < 6; n++)
 				{
 					Nname_panel.Cname_panel.buttonl[n - 3].Width = Nname_panel.Cname_panel.buttonl[n].Width + 50;
-					int top = Nname_panel.Cname_panel.buttonl[n].Parent.Width / 2;
-					Nname_panel.Cname_panel.buttonl[n].Left = top - Nname_panel.Cname_panel.buttonl[n].Width / 2;
-					int top2 = Nname_panel.Cname_panel.buttonl[n].Parent.Height / 2;
-					Nname_panel.Cname_panel.buttonl[n].Top = top2 - Nname_panel.Cname_panel.buttonl[n].Height / 2;
+					Nname_panel.Cname_panel.buttonl[n].Left = Nname_panel.Cname_panel.buttonl[n].Parent.Width / 2 - Nname_panel.Cname_panel.buttonl[n].Width / 2;
+					Nname_panel.Cname_panel.buttonl[n].Top = Nname_panel.Cname_panel.buttonl[n].Parent.Height / 2 - Nname_panel.Cname_panel.buttonl[n].Height / 2;
 				}
 				Nname_panel.Cname_panel.buttonl[1].Left = Nname_panel.Cname_panel.buttonl[0].Right + 10;
 				this.setting_panel.distributor_button.Text = "用户管理";
@@ -609,11 +607,11 @@ namespace OEM_HUB_STUDIO
 		/// </summary>
 		public void label2_Click(object sender, EventArgs e)
 		{
-			Thread oEMZLinkDownloadThread = new Thread(this.DownloadFwThread)
+			Thread thread = new Thread(this.DownloadFwThread)
 			{
 				Priority = ThreadPriority.Highest
 			};
-			oEMZLinkDownloadThread.Start();
+			thread.Start();
 			GC.KeepAlive(this);
 		}
 
@@ -622,14 +620,14 @@ namespace OEM_HUB_STUDIO
 		/// which lets the finally block below still call base.Dispose.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				// base.Dispose(true) runs even if releasing the components throws.
 				try
 				{
-					this.act();
+					this.DisposeComponents();
 				}
 				finally
 				{

@@ -117,18 +117,18 @@ namespace OEM_HUB_STUDIO
             {
                 // Any other process with this process name is killed, so only the newest instance
                 // keeps running.
-                var tut = Process.GetCurrentProcess();
-                Process[] ps = Process.GetProcessesByName(tut.ProcessName);
-                for (int ircrs = 0; ircrs < ps.Length; ircrs++)
+                Process current = Process.GetCurrentProcess();
+                Process[] processes = Process.GetProcessesByName(current.ProcessName);
+                for (int i = 0; i < processes.Length; i++)
                 {
-                    if (ps[ircrs].Id != tut.Id)
-                        ps[ircrs].Kill();
+                    if (processes[i].Id != current.Id)
+                        processes[i].Kill();
                 }
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(true);
-                using (OEM_HUB_STUDIO ups = new OEM_HUB_STUDIO(args))
+                using (OEM_HUB_STUDIO form = new OEM_HUB_STUDIO(args))
                 {
-                    Application.Run(ups);
+                    Application.Run(form);
                 }
             }
             catch (Exception ex)
