@@ -78,8 +78,7 @@ public class Crpm_interval
       {
          // Enter moves to the next box; on the last box focus goes to the container, which fires
          // LostFocus and clamps it.
-         bool flag = i < 9;
-         if (flag)
+         if (i < 9)
          {
             this.textbox[i + 1].Focus();
          }
@@ -109,8 +108,7 @@ public class Crpm_interval
       }
       int num2;
       int num3;
-      bool flag = index == 0;
-      if (flag)
+      if (index == 0)
       {
          // The top row has no upper neighbour, so 60000 serves as the ceiling.
          num2 = 60000;
@@ -126,8 +124,7 @@ public class Crpm_interval
             num2 = 60000;
          }
       }
-      bool flag2 = index > 8;
-      if (flag2)
+      if (index > 8)
       {
          // The bottom row has no lower neighbour, so its floor is 0 and its value ends up at least
          // 1.
@@ -144,15 +141,13 @@ public class Crpm_interval
             num3 = 0;
          }
       }
-      bool flag3 = num >= num2;
-      if (flag3)
+      if (num >= num2)
       {
          num = num2 - 1;
       }
       // The floor check runs after the ceiling check and wins if the two conflict. Example: above
       // 1000, below 1000, typed 1500 gives 999, then 1001.
-      bool flag4 = num <= num3;
-      if (flag4)
+      if (num <= num3)
       {
          num = num3 + 1;
       }

@@ -72,8 +72,7 @@ public partial class Csparkle
          // The offset grabbed in MouseDown is subtracted so the knob does not jump to the cursor.
          // Top is clamped to 0..360, which is the 380 px track minus the 20 px knob.
          int num = this.@base.PointToClient(Control.MousePosition).Y - Module1.sparkle_location_to_controller.Y;
-         bool flag = num < 0;
-         if (flag)
+         if (num < 0)
          {
             num = 0;
          }

@@ -139,8 +139,7 @@ namespace Nrpm_panel
 			do
 			{
 				// Empty names become "0", so no control is left with an empty Name.
-				bool flag = Crpm_panel.led_panel.l[num].Name == "";
-				if (flag)
+				if (Crpm_panel.led_panel.l[num].Name == "")
 				{
 					Crpm_panel.led_panel.l[num].Name = "0";
 				}
@@ -207,8 +206,7 @@ namespace Nrpm_panel
 		/// </summary>
 		public void OnMouseMove(object sender, MouseEventArgs e)
 		{
-			bool flag = Control.MouseButtons == MouseButtons.None;
-			if (flag)
+			if (Control.MouseButtons == MouseButtons.None)
 			{
 				GC.KeepAlive(this);
 			}
@@ -216,8 +214,7 @@ namespace Nrpm_panel
 			{
 				int num;
 				int num2;
-				bool flag2 = sender == Crpm_panel.map.@base;
-				if (flag2)
+				if (sender == Crpm_panel.map.@base)
 				{
 					// The background is hit-tested with a +15 / +10 bias, unlike the cells; cell
 					// pitch is 45 px by 40 px.
@@ -231,8 +228,7 @@ namespace Nrpm_panel
 				}
 				// Select is called only when the cell under the cursor changes, not on every mouse
 				// move.
-				bool flag3 = num != this.x2 || num2 != this.y2;
-				if (flag3)
+				if (num != this.x2 || num2 != this.y2)
 				{
 					this.x2 = num;
 					this.y2 = num2;
@@ -261,8 +257,7 @@ namespace Nrpm_panel
 		{
 			int num;
 			int num2;
-			bool flag = sender == Crpm_panel.map.@base;
-			if (flag)
+			if (sender == Crpm_panel.map.@base)
 			{
 				num = (Crpm_panel.map.@base.PointToClient(Control.MousePosition).X + 15) / 45;
 				num2 = (Crpm_panel.map.@base.PointToClient(Control.MousePosition).Y + 10) / 40;
@@ -274,13 +269,11 @@ namespace Nrpm_panel
 			}
 			// Clamped to the last column (8) and last row (9). Negative coordinates are not
 			// clamped.
-			bool flag2 = num > 8;
-			if (flag2)
+			if (num > 8)
 			{
 				num = 8;
 			}
-			bool flag3 = num2 > 9;
-			if (flag3)
+			if (num2 > 9)
 			{
 				num2 = 9;
 			}

@@ -135,8 +135,7 @@ namespace Nsave_as_form
 
 		public void OnMouseMove(object sender, MouseEventArgs e)
 		{
-			bool flag = this.mouse_down;
-			if (flag)
+			if (this.mouse_down)
 			{
 				// Keeps the grab point under the cursor while the form is dragged; the extra -1
 				// shifts it 1 px up and left.
@@ -181,15 +180,13 @@ namespace Nsave_as_form
 
 		public void OnKeyPress(object sender, KeyPressEventArgs e)
 		{
-			bool flag = e.KeyChar == '\r';
-			if (flag)
+			if (e.KeyChar == '\r')
 			{
 				// Enter types nothing into the box, so the error text stays as it is shown.
 				e.Handled = true;
 				// On Enter, "默认设置", empty text, the grey prompt and the error message are
 				// rejected and replaced with a red error message. Anything else is accepted.
-				bool flag2 = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "请输入自定义名称" || Csave_as_form.textbox.Text == "非法输入";
-				if (flag2)
+				if (Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "请输入自定义名称" || Csave_as_form.textbox.Text == "非法输入")
 				{
 					Csave_as_form.textbox.Text = "";
 					Csave_as_form.textbox.ForeColor = Color.Red;
@@ -221,8 +218,7 @@ namespace Nsave_as_form
 
 		public void OnConfirm(object sender, MouseEventArgs e)
 		{
-			bool flag = Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "非法输入";
-			if (flag)
+			if (Csave_as_form.textbox.Text == "默认设置" || Csave_as_form.textbox.Text == "" || Csave_as_form.textbox.Text == "非法输入")
 			{
 				Csave_as_form.textbox.Text = "";
 				Csave_as_form.textbox.ForeColor = Color.Red;
@@ -232,8 +228,7 @@ namespace Nsave_as_form
 			else
 			{
 				// The untouched prompt text is refused on click without an error message.
-				bool flag2 = Csave_as_form.textbox.Text == "请输入自定义名称";
-				if (flag2)
+				if (Csave_as_form.textbox.Text == "请输入自定义名称")
 				{
 					Csave_as_form.textbox.ForeColor = Color.FromArgb(96, 96, 96);
 					GC.KeepAlive(this);

@@ -53,7 +53,7 @@ namespace OEM_HUB_STUDIO
 				this.data_ready = false;
 				this.ccommon = new CCommon();
 				this.oem_worker = new BackgroundWorker();
-				bool flag = false;
+				bool constructed = false;
 				try
 				{
 					this.InitializeComponent();
@@ -202,14 +202,14 @@ namespace OEM_HUB_STUDIO
 					// Translate needs the panels and their labels to exist, so it has to run after
 					// every Set call above.
 					this.Translate();
-					// The flag is set only if every step above completed. If any step throws, the
+					// constructed is set only if every step above completed. If any step throws, the
 					// finally block disposes the half-built form and the exception still
 					// propagates to the caller.
-					flag = true;
+					constructed = true;
 				}
 				finally
 				{
-					if (!flag)
+					if (!constructed)
 					{
 						base.Dispose(true);
 					}
