@@ -16,14 +16,10 @@ public class CHaltech_Panel
 
 	public void Set()
 	{
-		Size size_ = new Size(382, 267);
 		@base.Parent = parent;
-		@base.Size = size_;
+		@base.Size = new Size(382, 267);
 		@base.Location = location;
-		Color color_ = Color.FromArgb(28, 28, 28);
-		Color color_2 = Color.FromArgb(28, 28, 28);
-		Color black_ = Color.FromArgb(71, 71, 71);
-		((Label)@base).BackgroundImage = Module1.PaintLabelA(9, 1, @base.Width, @base.Height, black_, color_2, color_);
+		@base.BackgroundImage = Module1.PaintLabelA(9, 1, @base.Width, @base.Height, Color.FromArgb(71, 71, 71), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
 		led = new MyLabel[45];
 		key = new MyLabel[15];
 		int num2 = 0;
@@ -35,8 +31,7 @@ public class CHaltech_Panel
 			{
 				key[num2] = new MyLabel();
 				key[num2].Parent = @base;
-				Size size_2 = new Size(61, 52);
-				key[num2].Size = size_2;
+				key[num2].Size = new Size(61, 52);
 				key[num2].Left = left;
 				key[num2].Top = top;
 				num2++;
@@ -55,8 +50,7 @@ public class CHaltech_Panel
 				{
 					led[num6] = new MyLabel();
 					led[num6].Parent = @base;
-					Size size_3 = new Size(15, 8);
-					led[num6].Size = size_3;
+					led[num6].Size = new Size(15, 8);
 					led[num6].Left = ledLeft;
 					led[num6].Top = top;
 					ledLeft += 21;
@@ -78,17 +72,11 @@ public class CHaltech_Panel
 		{
 			if (*key_buffer != 0)
 			{
-				Color color_ = Color.FromArgb(55, 162, 255);
-				Color color_2 = Color.FromArgb(55, 162, 255);
-				Color color_3 = Color.FromArgb(111, 188, 255);
-				((Label)key[num]).BackgroundImage = Module1.PaintLabelA(3, 1, 61, 52, color_3, color_2, color_);
+				key[num].BackgroundImage = Module1.PaintLabelA(3, 1, 61, 52, Color.FromArgb(111, 188, 255), Color.FromArgb(55, 162, 255), Color.FromArgb(55, 162, 255));
 			}
 			else
 			{
-				Color color_4 = Color.FromArgb(46, 46, 46);
-				Color color_5 = Color.FromArgb(73, 73, 73);
-				Color color_6 = Color.FromArgb(105, 105, 105);
-				((Label)key[num]).BackgroundImage = Module1.PaintLabelA(3, 1, 61, 52, color_6, color_5, color_4);
+				key[num].BackgroundImage = Module1.PaintLabelA(3, 1, 61, 52, Color.FromArgb(105, 105, 105), Color.FromArgb(73, 73, 73), Color.FromArgb(46, 46, 46));
 			}
 		}
 

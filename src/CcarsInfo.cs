@@ -93,8 +93,7 @@ class CfunctionList
 
             }
             jsonReader2.Read();
-            int cnt = Convert.ToInt16(jsonReader2.Value);
-            carsInfo[i].length = cnt;
+            carsInfo[i].length = Convert.ToInt16(jsonReader2.Value);
             carsInfo[i].function_item = new string[carsInfo[i].length];
             carsInfo[i].function = new ValueType[carsInfo[i].length];
             carsInfo[i].location_in_list = new ValueType[100];

@@ -56,21 +56,16 @@ public class Ccombobox
 		// The panel is tall enough for five rows plus spacing.
 		@base.Height = (size.Height + 6) * 5;
 		@base.Location = location;
-		Color color = Color.FromArgb(40, 40, 40);
-		Color color2 = Color.FromArgb(40, 40, 40);
-		Color color3 = Color.FromArgb(40, 40, 40);
-		@base.BackgroundImage = Module1.PaintLabelA(4, 0, @base.Width, @base.Height, color3, color2, color);
+		@base.BackgroundImage = Module1.PaintLabelA(4, 0, @base.Width, @base.Height, Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40));
 		@base.Hide();
 		// The panel closes when it loses focus, e.g. when a control elsewhere is clicked.
 		@base.LostFocus += OnHideBase;
 		box.Parent = @base;
-		Point boxLocation = new Point(5, 5);
-		box.Location = boxLocation;
+		box.Location = new Point(5, 5);
 		// Leaves 25 px on the right for the scroll bar and its margins.
 		box.Width = size.Width - 25;
 		box.Height = (size.Height + 4) * 5;
-		Color backColor = Color.FromArgb(40, 40, 40);
-		box.BackColor = backColor;
+		box.BackColor = Color.FromArgb(40, 40, 40);
 		// list holds every row and is moved up and down inside box, which clips it to the visible
 		// area.
 		list.Parent = box;
@@ -79,10 +74,7 @@ public class Ccombobox
 		bar.Top = 5;
 		bar.Left = box.Right + 5;
 		bar.Width = 10;
-		Color color4 = Color.FromArgb(69, 69, 69);
-		Color color5 = Color.FromArgb(69, 69, 69);
-		Color color6 = Color.FromArgb(69, 69, 69);
-		bar.BackgroundImage = Module1.PaintLabelA(2, 0, @base.Width, @base.Height, color6, color5, color4);
+		bar.BackgroundImage = Module1.PaintLabelA(2, 0, @base.Width, @base.Height, Color.FromArgb(69, 69, 69), Color.FromArgb(69, 69, 69), Color.FromArgb(69, 69, 69));
 		bar.Name = "ManualHide";
 		// Builds the rows from str; str must be set before Set is called.
 		Update();
@@ -108,38 +100,33 @@ public class Ccombobox
 			}
 			while (list.Controls.Count != 0);
 		}
-		string[] array = str;
 		item1.index = 0;
-		if (array.Length != 0)
+		if (str.Length != 0)
 		{
-			item1.text = array[0];
+			item1.text = str[0];
 		}
 		else
 		{
 			item1.text = "  ";
 		}
-		Citem obj = item1;
-		obj.l[1].Text = obj.text;
+		item1.l[1].Text = item1.text;
 		if (str.Length != 0)
 		{
-			int num = str.Length;
 			// Rows are spaced size.Height + 5 apart, with no gap after the last; e.g. 10 rows 30
 			// high give a height of 345.
-			list.Height = (size.Height + 5) * num - 5;
+			list.Height = (size.Height + 5) * str.Length - 5;
 			if (str.Length > 5)
 			{
-				int num2 = box.Height * 5;
 				// The thumb shrinks as the list grows; with five or fewer rows the height is 0,
 				// which turns scrolling off.
-				bar.Height = num2 / str.Length;
+				bar.Height = box.Height * 5 / str.Length;
 			}
 			else
 			{
 				bar.Height = 0;
 			}
-			string[] array2 = str;
-			item = new Citem[array2.Length];
-			for (int i = 0; i < array2.Length; i++)
+			item = new Citem[str.Length];
+			for (int i = 0; i < str.Length; i++)
 			{
 				item[i] = new Citem();
 				item[i].parent = list;
@@ -201,9 +188,8 @@ public class Ccombobox
 	public void OnBarDown(object sender, MouseEventArgs e)
 	{
 		mouse_down = true;
-		Point location = e.Location;
 		// Stores where the thumb was grabbed, so dragging does not make it jump to the pointer.
-		mouse_location_to_controller = location;
+		mouse_location_to_controller = e.Location;
 		GC.KeepAlive(this);
 	}
 
@@ -214,21 +200,17 @@ public class Ccombobox
 			GC.KeepAlive(this);
 			return;
 		}
-		Point position = Control.MousePosition;
-		Point point = box.PointToClient(position);
-		int num = point.Y - mouse_location_to_controller.Y;
+		int num = box.PointToClient(Control.MousePosition).Y - mouse_location_to_controller.Y;
 		// Keeps the thumb between the top of box and its bottom edge.
-		int num2 = ((num >= 0) ? num : 0);
-		num = num2;
+		num = ((num >= 0) ? num : 0);
 		if (num + bar.Height > box.Height)
 		{
 			num = box.Height - bar.Height;
 		}
 		bar.Top = box.Top + num;
-		int num3 = list.Height * num;
 		// Moves the list in proportion to the thumb; e.g. thumb offset 50 in a 170-high box
 		// scrolls a 345-high list up by 101.
-		list.Top = -(num3 / box.Height);
+		list.Top = -(list.Height * num / box.Height);
 		@base.Refresh();
 		GC.KeepAlive(this);
 	}
@@ -254,17 +236,14 @@ public class Ccombobox
 			GC.KeepAlive(this);
 			return;
 		}
-		Point location = bar.Location;
-		int num2 = location.Y - box.Top - num;
-		int num3 = ((num2 >= 0) ? num2 : 0);
-		num2 = num3;
+		int num2 = bar.Location.Y - box.Top - num;
+		num2 = ((num2 >= 0) ? num2 : 0);
 		if (num2 + bar.Height > box.Height)
 		{
 			num2 = box.Height - bar.Height;
 		}
 		bar.Top = box.Top + num2;
-		int num4 = list.Height * num2;
-		list.Top = -(num4 / box.Height);
+		list.Top = -(list.Height * num2 / box.Height);
 		@base.Refresh();
 		GC.KeepAlive(this);
 	}

@@ -22,14 +22,10 @@ public class Ckeyboard
 
 	public void Set()
 	{
-		Size size_ = new Size(162, 102);
 		@base.Parent = parent;
-		@base.Size = size_;
+		@base.Size = new Size(162, 102);
 		@base.Location = location;
-		Color color_ = Color.FromArgb(28, 28, 28);
-		Color color_2 = Color.FromArgb(28, 28, 28);
-		Color black_ = Color.FromArgb(71, 71, 71);
-		((Label)@base).BackgroundImage = Module1.PaintLabelA(9, 1, @base.Width, @base.Height, black_, color_2, color_);
+		@base.BackgroundImage = Module1.PaintLabelA(9, 1, @base.Width, @base.Height, Color.FromArgb(71, 71, 71), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
 		key = new Ckey[15];
 		int num = 0;
 		// Rows at top 8, 37, 66 and columns at left 8, 38, 68, 98, 128 give exactly 3x5 = 15 keys,

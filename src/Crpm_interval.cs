@@ -34,10 +34,7 @@ public class Crpm_interval
 
       l = new MyLabel[10];
       textbox = new MyTextBoxA[10];
-      Color colorA = Color.FromArgb(19, 19, 19);
-      Color colorB = Color.FromArgb(19, 19, 19);
-      Color colorC = Color.FromArgb(45, 45, 45);
-      Bitmap cellImage = Module1.PaintLabelA(2, 1, 70, 30, colorC, colorB, colorA);
+      Bitmap cellImage = Module1.PaintLabelA(2, 1, 70, 30, Color.FromArgb(45, 45, 45), Color.FromArgb(19, 19, 19), Color.FromArgb(19, 19, 19));
       int num = 0;
       int num2 = 0;
       // Ten rows at 40 px spacing: Top runs 0, 40, ... 360 and the loop stops once num2 reaches
@@ -45,14 +42,12 @@ public class Crpm_interval
       do
       {
          this.l[num] = new MyLabel();
-         Size size = new Size(70, 30);
-         this.l[num].Size = size;
+         this.l[num].Size = new Size(70, 30);
          this.l[num].BackgroundImage = cellImage;
          this.l[num].Top = num2;
          this.l[num].Parent = this.@base;
          this.textbox[num] = new MyTextBoxA();
-         Size size2 = new Size(60, 24);
-         this.textbox[num].Size = size2;
+         this.textbox[num].Size = new Size(60, 24);
          this.textbox[num].BackgroundImage = cellImage;
          this.textbox[num].Top = 4;
          this.textbox[num].Left = 2;

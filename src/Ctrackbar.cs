@@ -119,8 +119,7 @@ public class Ctrackbar {
     /// </summary>
     public void OnSliderDown(object sender, MouseEventArgs e) {
         mouse_down = true;
-        Point a = e.Location;
-        mouse_location_to_controller = a;
+        mouse_location_to_controller = e.Location;
         GC.KeepAlive(this);
     }
     public void OnSliderUp(object sender, MouseEventArgs e) {

@@ -57,8 +57,7 @@ public class Clight_board
             ltext[i].Parent = l[i];
             ltext[i].AutoSize = true;
             // Lights are labelled from 1, so light 0 shows "1".
-            int j = i + 1;
-            ltext[i].Text = Convert.ToString(j);
+            ltext[i].Text = Convert.ToString(i + 1);
             ltext[i].Font = font;
             // Centres the number on its light; the +1 nudges it down and right by one pixel.
             ltext[i].Left = l[i].Width / 2 - ltext[i].Width / 2 + 1;

@@ -14,10 +14,8 @@ public class MyLabel : Label
 			DoubleBuffered = true;
 			ResizeRedraw = true;
 			base.BackgroundImageLayout = ImageLayout.Stretch;
-			Color foreColor = Color.White;
-			ForeColor = foreColor;
-			Color backColor = Color.Transparent;
-			BackColor = backColor;
+			ForeColor = Color.White;
+			BackColor = Color.Transparent;
 		}
 		catch
 		{
@@ -28,12 +26,8 @@ public class MyLabel : Label
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
-		Color color = ForeColor;
-		Point location = new Point(0, 0);
-		PointF point = location;
-		color = ForeColor;
-		using (SolidBrush brush = new SolidBrush(color))
-			e.Graphics.DrawString(base.Text, Font, brush, point, StringFormat.GenericTypographic);
+		using (SolidBrush brush = new SolidBrush(ForeColor))
+			e.Graphics.DrawString(base.Text, Font, brush, new PointF(0, 0), StringFormat.GenericTypographic);
 	}
 
 	protected override void OnMouseClick(MouseEventArgs e)

@@ -50,22 +50,17 @@ public class MyLabelFixedA : Label
 	/// </summary>
 	public void Set()
 	{
-		Color color = ForeColor;
-		BackgroundImage = Module1.PaintLabelA(radius, (int)(double)penwidth, Width, Height, color, backcolor1, backcolor2);
+		BackgroundImage = Module1.PaintLabelA(radius, (int)penwidth, Width, Height, ForeColor, backcolor1, backcolor2);
 		GC.KeepAlive(this);
 	}
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
-		Color color = wordcolor;
 		Size size = TextRenderer.MeasureText(base.Text, Font);
-		int num = Height / 2;
-		int num2 = Width / 2;
 		// Centres the measured text, nudged 2 px right and 2 px up; e.g. a 100x30 label with 40x16
 		// text draws at (32, 5).
-		Point location = new Point(num2 - size.Width / 2 + 2, num - size.Height / 2 - 2);
-		PointF point = location;
-		using (SolidBrush brush = new SolidBrush(color))
+		PointF point = new Point(Width / 2 - size.Width / 2 + 2, Height / 2 - size.Height / 2 - 2);
+		using (SolidBrush brush = new SolidBrush(wordcolor))
 			e.Graphics.DrawString(base.Text, Font, brush, point, StringFormat.GenericTypographic);
 		GC.KeepAlive(this);
 	}

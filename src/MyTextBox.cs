@@ -12,10 +12,8 @@ public class MyTextBox : TextBox
 		{
 			DoubleBuffered = true;
 			ResizeRedraw = true;
-			Color foreColor = Color.White;
-			ForeColor = foreColor;
-			Color backColor = Color.FromArgb(19, 19, 19);
-			BackColor = backColor;
+			ForeColor = Color.White;
+			BackColor = Color.FromArgb(19, 19, 19);
 			Font = new Font("Source Han Sans SC Normal", 9f);
 			BorderStyle = BorderStyle.None;
 			// Caps input at 20 characters.

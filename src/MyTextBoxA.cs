@@ -12,8 +12,7 @@ public class MyTextBoxA : MyTextBox
 		try
 		{
 			// Parsing and writing back also drops leading zeros, e.g. "007" becomes "7".
-			int num = Convert.ToInt16(base.Text);
-			base.Text = Convert.ToString(num);
+			base.Text = Convert.ToString(Convert.ToInt16(base.Text));
 		}
 		catch (OverflowException)
 		{

@@ -30,8 +30,7 @@ public class Chome_panel
 		}
 		while (num <= 15);
 		Chome_panel.l[0].Top = 50;
-		Size size = new Size(1200, 650);
-		Chome_panel.l[0].Size = size;
+		Chome_panel.l[0].Size = new Size(1200, 650);
 		Chome_panel.l[0].Hide();
 		// Dragging on parent itself also moves the window.
 		this.parent.MouseDown += this.OnMouseDown;
@@ -45,52 +44,40 @@ public class Chome_panel
 		}
 		while (num2 <= 8);
 		Chome_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "min_normal.png");
-		Point location = new Point(1090, 10);
-		Chome_panel.l[1].Location = location;
-		Size size2 = new Size(45, 28);
-		Chome_panel.l[1].Size = size2;
+		Chome_panel.l[1].Location = new Point(1090, 10);
+		Chome_panel.l[1].Size = new Size(45, 28);
 		Chome_panel.l[1].MouseEnter += this.OnMinEnter;
 		Chome_panel.l[1].MouseLeave += this.OnMinLeave;
 		Chome_panel.l[1].MouseDown += this.OnMinPressed;
 		Chome_panel.l[1].MouseUp += this.OnMin;
 		Chome_panel.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
-		Point location2 = new Point(1145, 10);
-		Chome_panel.l[2].Location = location2;
-		Size size3 = new Size(45, 28);
-		Chome_panel.l[2].Size = size3;
+		Chome_panel.l[2].Location = new Point(1145, 10);
+		Chome_panel.l[2].Size = new Size(45, 28);
 		Chome_panel.l[2].MouseEnter += this.OnCloseEnter;
 		Chome_panel.l[2].MouseLeave += this.OnCloseLeave;
 		Chome_panel.l[2].MouseDown += this.OnClosePressed;
 		Chome_panel.l[2].MouseUp += this.OnClose;
-		Point location3 = new Point(30, 194);
-		Chome_panel.l[3].Location = location3;
-		Size size4 = new Size(762, 399);
-		Chome_panel.l[3].Size = size4;
+		Chome_panel.l[3].Location = new Point(30, 194);
+		Chome_panel.l[3].Size = new Size(762, 399);
 		Chome_panel.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "oem_hub.png");
 		Chome_panel.l[4].AutoSize = true;
 		Chome_panel.l[4].Text = "CAN-Hub";
 		Chome_panel.l[4].Font = new Font("Source Han Sans SC Medium", 12f);
-		Point location4 = new Point(205, 20);
-		Chome_panel.l[4].Location = location4;
+		Chome_panel.l[4].Location = new Point(205, 20);
 		Chome_panel.l[5].AutoSize = true;
 		Chome_panel.l[5].Text = "V1";
 		Chome_panel.l[5].Font = new Font("Source Han Sans SC Normal", 12f);
-		Color foreColor = Color.FromArgb(134, 134, 134);
-		Chome_panel.l[5].ForeColor = foreColor;
+		Chome_panel.l[5].ForeColor = Color.FromArgb(134, 134, 134);
 		Chome_panel.l[5].Top = Chome_panel.l[4].Top;
 		Chome_panel.l[5].Left = Chome_panel.l[4].Right;
-		Point location5 = new Point(300, 20);
 		// This final Location decides where the label sits, not the Top and Left set above.
-		Chome_panel.l[5].Location = location5;
-		Size size5 = new Size(50, 25);
-		Chome_panel.l[5].Size = size5;
+		Chome_panel.l[5].Location = new Point(300, 20);
+		Chome_panel.l[5].Size = new Size(50, 25);
 		// Label 9 is the connect-device overlay covering the whole panel. It carries its own drag
 		// handlers because it hides parent's surface.
 		Chome_panel.l[9].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "disconnected.png");
-		Point location6 = new Point(1, 1);
-		Chome_panel.l[9].Location = location6;
-		Size size6 = new Size(1210, 700);
-		Chome_panel.l[9].Size = size6;
+		Chome_panel.l[9].Location = new Point(1, 1);
+		Chome_panel.l[9].Size = new Size(1210, 700);
 		Chome_panel.l[9].Parent = this.parent;
 		Chome_panel.l[9].MouseDown += this.OnMouseDown;
 		Chome_panel.l[9].MouseMove += this.OnMouseMove;
@@ -99,15 +86,13 @@ public class Chome_panel
 		// Labels 6, 7 and 8 are chained left to right, so each one must be positioned after the
 		// one before it. Label 8 overlaps label 7 by 10 pixels.
 		Chome_panel.l[6].Left = Chome_panel.l[5].Right;
-		Size size7 = new Size(32, 32);
-		Chome_panel.l[6].Size = size7;
+		Chome_panel.l[6].Size = new Size(32, 32);
 		Chome_panel.l[6].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "warnning_icon.png");
 		Chome_panel.l[7].AutoSize = true;
 		Chome_panel.l[7].Top = Chome_panel.l[4].Top + 5;
 		Chome_panel.l[7].Left = Chome_panel.l[6].Right;
 		Chome_panel.l[7].Font = new Font("Source Han Sans SC Normal", 10.5f);
-		Color foreColor2 = Color.FromArgb(153, 153, 153);
-		Chome_panel.l[7].ForeColor = foreColor2;
+		Chome_panel.l[7].ForeColor = Color.FromArgb(153, 153, 153);
 		Chome_panel.l[7].Text = "如需设置请联系您的ECU电脑技师，由专业人士操作，因非专业操作造成的设备损害概不负责";
 		Chome_panel.l[8].AutoSize = true;
 		Chome_panel.l[8].Top = Chome_panel.l[4].Top + 5;
@@ -218,8 +203,7 @@ public class Chome_panel
 			// e.Location is relative to the label that was pressed. Subtracting that label's Left
 			// and Top converts it to parent coordinates. For example, a label at (205,20), pressed
 			// at (10,5), with the cursor at (700,300), puts the window at (485,275).
-			Point location = new Point(Control.MousePosition.X - this.mouse_location_to_controller.X - myLabel.Left, Control.MousePosition.Y - this.mouse_location_to_controller.Y - myLabel.Top);
-			this.parent.Parent.Location = location;
+			this.parent.Parent.Location = new Point(Control.MousePosition.X - this.mouse_location_to_controller.X - myLabel.Left, Control.MousePosition.Y - this.mouse_location_to_controller.Y - myLabel.Top);
 		}
 	}
 	public void OnMouseUp(object sender, MouseEventArgs e)

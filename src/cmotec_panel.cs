@@ -28,17 +28,11 @@ public partial class Cmotec_panel
 	/// </summary>
 	public void Set()
 	{
-		Point location = new Point(20, 60);
-		@base.Location = location;
-		Size size = new Size(1160, 615);
-		@base.Size = size;
+		@base.Location = new Point(20, 60);
+		@base.Size = new Size(1160, 615);
 		@base.Parent = parent;
 		@base.BringToFront();
-		Color backColor = Color.FromArgb(28, 28, 28);
-		Color backColorEnd = Color.FromArgb(28, 28, 28);
-		Color lineColor = Color.FromArgb(30, 255, 255, 255);
-		Bitmap image = Module1.PaintLabelA(5, 1, 1160, 615, lineColor, backColorEnd, backColor);
-		@base.BackgroundImage = image;
+		@base.BackgroundImage = Module1.PaintLabelA(5, 1, 1160, 615, Color.FromArgb(30, 255, 255, 255), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
 		@base.Hide();
 		// Index 0 is the title icon and 1 the back button. Indices 2 to 13 are the twelve status
 		// rows that the loop below lays out.
@@ -48,15 +42,11 @@ public partial class Cmotec_panel
 			limage[i] = new MyLabel();
 			limage[i].Parent = @base;
 		}
-		size = new Size(20, 20);
-		limage[0].Size = size;
-		location = new Point(30, 15);
-		limage[0].Location = location;
+		limage[0].Size = new Size(20, 20);
+		limage[0].Location = new Point(30, 15);
 		limage[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/ecu_icon.png");
-		location = new Point(1110, 10);
-		limage[1].Location = location;
-		size = new Size(30, 30);
-		limage[1].Size = size;
+		limage[1].Location = new Point(1110, 10);
+		limage[1].Size = new Size(30, 30);
 		limage[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
 		limage[1].MouseDown += HideBase;
 		int column = 0;
@@ -68,12 +58,10 @@ public partial class Cmotec_panel
 			int index = column + 2;
 			for (int top = 225; top < 477; top += 42)
 			{
-				size = new Size(540, 32);
-				limage[index].Size = size;
+				limage[index].Size = new Size(540, 32);
 				limage[index].Left = left;
 				limage[index].Top = top;
-				Color rowColor = Color.FromArgb(54, 54, 54);
-				limage[index].BackColor = rowColor;
+				limage[index].BackColor = Color.FromArgb(54, 54, 54);
 				index += 2;
 			}
 			column++;
@@ -95,8 +83,7 @@ public partial class Cmotec_panel
 			ltext[row].Top = top;
 			row++;
 		}
-		location = new Point(55, 15);
-		ltext[0].Location = location;
+		ltext[0].Location = new Point(55, 15);
 		ltext[0].Text = "MOTEC CAN 数据流设置";
 		ltext[1].Text = "MOTEC ECU 型号/协议";
 		ltext[2].Text = "发送 CAN ID (10进制)";
@@ -122,8 +109,7 @@ public partial class Cmotec_panel
 			ltext[i].Top = 5;
 			ltext[i].Left = 10;
 			ltext[i].Font = new Font("Source Han Sans SC Normal", 10.5f);
-			Color foreColor = Color.FromArgb(183, 183, 183);
-			ltext[i].ForeColor = foreColor;
+			ltext[i].ForeColor = Color.FromArgb(183, 183, 183);
 		}
 		lresult = new MyLabel[28];
 		for (int i = 0; i < lresult.Length; i++)
@@ -206,30 +192,20 @@ public partial class Cmotec_panel
 			ltext[i].Top = 5;
 		}
 		combobox1.parent = @base;
-		size = new Size(140, 32);
-		combobox1.size = size;
-		location = new Point(195, 75);
-		combobox1.location = location;
+		combobox1.size = new Size(140, 32);
+		combobox1.location = new Point(195, 75);
 		combobox1.str = new string[1] { "M1 系列" };
 		combobox1.Set();
 		textboxbase.Parent = @base;
-		size = new Size(140, 32);
-		textboxbase.Size = size;
-		location = new Point(195, 130);
-		textboxbase.Location = location;
-		Color lineColor2 = Color.FromArgb(19, 19, 19);
-		Color backColorEnd2 = Color.FromArgb(19, 19, 19);
-		Color backColor2 = Color.FromArgb(45, 45, 45);
-		Bitmap image2 = Module1.PaintLabelA(2, 1, 140, 32, backColor2, backColorEnd2, lineColor2);
-		textboxbase.BackgroundImage = image2;
-		size = new Size(130, 24);
-		textbox.Size = size;
+		textboxbase.Size = new Size(140, 32);
+		textboxbase.Location = new Point(195, 130);
+		textboxbase.BackgroundImage = Module1.PaintLabelA(2, 1, 140, 32, Color.FromArgb(45, 45, 45), Color.FromArgb(19, 19, 19), Color.FromArgb(19, 19, 19));
+		textbox.Size = new Size(130, 24);
 		textbox.Top = 4;
 		textbox.Left = 2;
 		textbox.Parent = textboxbase;
 		textbox.TextAlign = HorizontalAlignment.Left;
-		Color backColor3 = Color.FromArgb(19, 19, 19);
-		textbox.BackColor = backColor3;
+		textbox.BackColor = Color.FromArgb(19, 19, 19);
 		textbox.Font = new Font("Source Han Sans SC Normal", 10.5f);
 		textbox.KeyDown += OnKeyDown;
 		textbox.LostFocus += OnLostFocus;

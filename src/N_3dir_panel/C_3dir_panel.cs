@@ -81,10 +81,8 @@ namespace N_3dir_panel
             l[8].Font = new Font("Source Han Sans SC Medium", 10.5F);
             // AutoSize has already set the text size, so halving it centres the save text within
             // l[5]. With a 330 by 32 button, Left is 165 minus half the text width.
-            int x = l[8].Width / 2;
-            l[8].Left = l[5].Width / 2 - x;
-            int y = l[8].Height / 2;
-            l[8].Top = l[5].Height / 2 - (y);
+            l[8].Left = l[5].Width / 2 - l[8].Width / 2;
+            l[8].Top = l[5].Height / 2 - l[8].Height / 2;
             l[8].Parent = l[5];
 
             //初始化第三级面板上的按钮

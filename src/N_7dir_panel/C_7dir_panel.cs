@@ -74,10 +74,8 @@ namespace N_7dir_panel
 
             l[7].Text = "保存";
             l[7].Font = new Font("Source Han Sans SC Medium", 10.5F);
-            int x = l[7].Width / 2;
-            l[7].Left = l[4].Width / 2 - x;
-            int y = l[7].Height / 2;
-            l[7].Top = l[4].Height / 2 - (y);
+            l[7].Left = l[4].Width / 2 - l[7].Width / 2;
+            l[7].Top = l[4].Height / 2 - l[7].Height / 2;
             l[7].Parent = l[4];
 
             //初始化第三级面板上的按钮

@@ -52,7 +52,7 @@ internal partial class Cactivate_form : Form
 			l[0].Parent = this;
 			// Background fills the form; InitializeComponent must run first to set the 330x210
 			// size.
-			Size size2 = (l[0].Size = base.Size);
+			l[0].Size = base.Size;
 			l[0].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/message_box.png"));
 			l[0].MouseDown += OnMouseDown;
 			l[0].MouseMove += OnMouseMove;
@@ -64,8 +64,7 @@ internal partial class Cactivate_form : Form
 			l[3].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/alert.png"));
 			l[3].Size = new Size(98, 85);
 			l[3].Top = 25;
-			int num = l[3].Width / 2;
-			l[3].Left = l[0].Width / 2 - num;
+			l[3].Left = l[0].Width / 2 - l[3].Width / 2;
 			l[3].Hide();
 			// AutoSize must be set before the widths are read for centring.
 			for (int j = 4; j < 6; j++)
@@ -81,32 +80,25 @@ internal partial class Cactivate_form : Form
 			l[6].Top = 115;
 			for (int j = 4; j < 6; j++)
 			{
-				int num2 = l[j].Width / 2;
-				l[j].Left = l[0].Width / 2 - num2;
+				l[j].Left = l[0].Width / 2 - l[j].Width / 2;
 			}
 			l[7].Size = new Size(300, 32);
 			l[7].Location = new Point(15, 165);
-			Color backColor = Color.FromArgb(255, 184, 0);
-			l[7].BackColor = backColor;
+			l[7].BackColor = Color.FromArgb(255, 184, 0);
 			l[7].MouseDown += OnUpdateDown;
 			l[7].MouseUp += OnUpdateUp;
 			l[8].AutoSize = true;
 			l[8].Font = new Font("Source Han Sans SC Medium", 9f);
 			l[8].Text = "激活";
-			Color foreColor = Color.Black;
-			l[8].ForeColor = foreColor;
+			l[8].ForeColor = Color.Black;
 			l[8].Parent = l[7];
-			int num3 = l[8].Width / 2;
-			l[8].Left = l[7].Width / 2 - num3;
-			int num4 = l[8].Height / 2;
-			l[8].Top = l[7].Height / 2 - num4;
+			l[8].Left = l[7].Width / 2 - l[8].Width / 2;
+			l[8].Top = l[7].Height / 2 - l[8].Height / 2;
 			l[8].MouseDown += OnUpdateDown;
 			l[8].MouseUp += OnUpdateUp;
 			l[2].BackgroundImage = new Bitmap(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"images/close_normal.png"));
-			Point location = new Point(275, 10);
-			l[2].Location = location;
-			Size size = new Size(45, 28);
-			l[2].Size = size;
+			l[2].Location = new Point(275, 10);
+			l[2].Size = new Size(45, 28);
 			l[2].MouseEnter += OnCloseEnter;
 			l[2].MouseLeave += OnCloseLeave;
 			l[2].MouseDown += OnClosePressed;
@@ -123,13 +115,10 @@ internal partial class Cactivate_form : Form
 			// Centring runs again because the new text changes the AutoSize widths.
 			for (int j = 4; j < 7; j++)
 			{
-				int num2 = l[j].Width / 2;
-				l[j].Left = l[0].Width / 2 - num2;
+				l[j].Left = l[0].Width / 2 - l[j].Width / 2;
 			}
-			int num5 = l[8].Width / 2;
-			l[8].Left = l[7].Width / 2 - num5;
-			int num6 = l[8].Height / 2;
-			l[8].Top = l[7].Height / 2 - num6;
+			l[8].Left = l[7].Width / 2 - l[8].Width / 2;
+			l[8].Top = l[7].Height / 2 - l[8].Height / 2;
 			GC.KeepAlive(this);
 		}
 		catch
@@ -141,20 +130,19 @@ internal partial class Cactivate_form : Form
 
 	private void DisposeComponents()
 	{
-		Container container = components;
-		if (container != null)
+		if (components != null)
 		{
-			container.Dispose();
+			components.Dispose();
 		}
 		GC.KeepAlive(this);
 	}
 
 	public void InitializeComponent()
 	{
-		SizeF autoScaleDimensions = (AutoScaleDimensions = new SizeF(6f, 12f));
+		AutoScaleDimensions = new SizeF(6f, 12f);
 		AutoScaleMode = AutoScaleMode.None;
 		base.BackgroundImageLayout = ImageLayout.Stretch;
-		Size clientSize = (ClientSize = new Size(330, 210));
+		ClientSize = new Size(330, 210);
 		FormBorderStyle = FormBorderStyle.None;
 		base.Name = "激活设备";
 		base.Name = "Activate Device";
@@ -164,8 +152,7 @@ internal partial class Cactivate_form : Form
 	public void OnMouseDown(object sender, MouseEventArgs e)
 	{
 		mouse_down = true;
-		Point location = e.Location;
-		mouse_location_to_controller = location;
+		mouse_location_to_controller = e.Location;
 		GC.KeepAlive(this);
 	}
 
@@ -175,8 +162,7 @@ internal partial class Cactivate_form : Form
 		{
 			// Keeps the grab offset from mouse-down so the form follows the pointer without
 			// jumping.
-			Point point = new Point(Control.MousePosition.X + (-1 - mouse_location_to_controller.X), Control.MousePosition.Y + (-1 - mouse_location_to_controller.Y));
-			Location = point;
+			Location = new Point(Control.MousePosition.X - 1 - mouse_location_to_controller.X, Control.MousePosition.Y - 1 - mouse_location_to_controller.Y);
 			GC.KeepAlive(this);
 		}
 	}
@@ -217,10 +203,8 @@ internal partial class Cactivate_form : Form
 
 	public void OnUpdateDown(object sender, MouseEventArgs e)
 	{
-		Color backColor = Color.FromArgb(249, 164, 0);
-		l[7].BackColor = backColor;
-		Color backColor2 = Color.FromArgb(249, 164, 0);
-		l[8].BackColor = backColor2;
+		l[7].BackColor = Color.FromArgb(249, 164, 0);
+		l[8].BackColor = Color.FromArgb(249, 164, 0);
 		GC.KeepAlive(this);
 	}
 

@@ -45,10 +45,9 @@ namespace Nfirmware_form
 				}
 				while (num <= 8);
 				Cfirmware_form.l[0].Parent = this;
-				Size size = base.Size;
 				// The background label takes the form's size, 330x210, so Width / 2 below is the
 				// form's centre.
-				Cfirmware_form.l[0].Size = size;
+				Cfirmware_form.l[0].Size = base.Size;
 				Cfirmware_form.l[0].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "message_box.png");
 				Cfirmware_form.l[0].MouseDown += this.OnMouseDown;
 				Cfirmware_form.l[0].MouseMove += this.OnMouseMove;
@@ -56,62 +55,45 @@ namespace Nfirmware_form
 				Cfirmware_form.l[1].AutoSize = true;
 				Cfirmware_form.l[1].Font = new Font("Source Han Sans SC Normal", 9f);
 				Cfirmware_form.l[1].Text = "方向盘固件更新";
-				Point location = new Point(15, 10);
-				Cfirmware_form.l[1].Location = location;
+				Cfirmware_form.l[1].Location = new Point(15, 10);
 				Cfirmware_form.l[3].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "alert.png");
-				Size size2 = new Size(98, 85);
-				Cfirmware_form.l[3].Size = size2;
+				Cfirmware_form.l[3].Size = new Size(98, 85);
 				Cfirmware_form.l[3].Top = 25;
-				int width = Cfirmware_form.l[3].Width;
 				// Centred horizontally: 330 / 2 - 98 / 2 = 116.
-				Cfirmware_form.l[3].Left = Cfirmware_form.l[0].Width / 2 - width / 2;
+				Cfirmware_form.l[3].Left = Cfirmware_form.l[0].Width / 2 - Cfirmware_form.l[3].Width / 2;
 				Cfirmware_form.l[4].AutoSize = true;
 				Cfirmware_form.l[4].Font = new Font("Source Han Sans SC Medium", 9f);
 				Cfirmware_form.l[4].Text = "需要更新方向盘固件";
 				// AutoSize has already sized the label to its text here, so Width is the width of
 				// the text.
-				int width2 = Cfirmware_form.l[4].Width;
-				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width2 / 2;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - Cfirmware_form.l[4].Width / 2;
 				Cfirmware_form.l[4].Top = 125;
-				Size size3 = new Size(300, 32);
-				Cfirmware_form.l[5].Size = size3;
-				Point location2 = new Point(15, 165);
-				Cfirmware_form.l[5].Location = location2;
-				Color backColor = Color.FromArgb(255, 184, 0);
-				Cfirmware_form.l[5].BackColor = backColor;
+				Cfirmware_form.l[5].Size = new Size(300, 32);
+				Cfirmware_form.l[5].Location = new Point(15, 165);
+				Cfirmware_form.l[5].BackColor = Color.FromArgb(255, 184, 0);
 				Cfirmware_form.l[5].MouseDown += this.OnUpdate;
 				Cfirmware_form.l[6].AutoSize = true;
 				Cfirmware_form.l[6].Font = new Font("Source Han Sans SC Medium", 9f);
 				Cfirmware_form.l[6].Text = "更新";
-				Color foreColor = Color.Black;
-				Cfirmware_form.l[6].ForeColor = foreColor;
+				Cfirmware_form.l[6].ForeColor = Color.Black;
 				// The caption is a child of the button label, so the centring below is relative to
 				// the 300x32 button.
 				Cfirmware_form.l[6].Parent = Cfirmware_form.l[5];
-				int height = Cfirmware_form.l[6].Height;
-				Cfirmware_form.l[6].Top = Cfirmware_form.l[5].Height / 2 - height / 2;
-				int width3 = Cfirmware_form.l[6].Width;
-				Cfirmware_form.l[6].Left = Cfirmware_form.l[5].Width / 2 - width3 / 2;
+				Cfirmware_form.l[6].Top = Cfirmware_form.l[5].Height / 2 - Cfirmware_form.l[6].Height / 2;
+				Cfirmware_form.l[6].Left = Cfirmware_form.l[5].Width / 2 - Cfirmware_form.l[6].Width / 2;
 				Cfirmware_form.l[6].MouseDown += this.OnUpdate;
-				Size size4 = new Size(305, 10);
-				Cfirmware_form.l[7].Size = size4;
-				Point location3 = new Point(15, 125);
-				Cfirmware_form.l[7].Location = location3;
-				Color backColor2 = Color.FromArgb(53, 53, 53);
-				Cfirmware_form.l[7].BackColor = backColor2;
+				Cfirmware_form.l[7].Size = new Size(305, 10);
+				Cfirmware_form.l[7].Location = new Point(15, 125);
+				Cfirmware_form.l[7].BackColor = Color.FromArgb(53, 53, 53);
 				// The progress track stays hidden until the update starts.
 				Cfirmware_form.l[7].Hide();
 				// The bar is a child of the track and starts 1 pixel wide.
 				Cfirmware_form.l[8].Parent = Cfirmware_form.l[7];
-				Size size5 = new Size(1, 10);
-				Cfirmware_form.l[8].Size = size5;
-				Color backColor3 = Color.FromArgb(255, 184, 0);
-				Cfirmware_form.l[8].BackColor = backColor3;
+				Cfirmware_form.l[8].Size = new Size(1, 10);
+				Cfirmware_form.l[8].BackColor = Color.FromArgb(255, 184, 0);
 				Cfirmware_form.l[2].BackgroundImage = new Bitmap(Application.StartupPath + "/images/" + "close_normal.png");
-				Point location4 = new Point(275, 10);
-				Cfirmware_form.l[2].Location = location4;
-				Size size6 = new Size(45, 28);
-				Cfirmware_form.l[2].Size = size6;
+				Cfirmware_form.l[2].Location = new Point(275, 10);
+				Cfirmware_form.l[2].Size = new Size(45, 28);
 				Cfirmware_form.l[2].MouseEnter += this.OnCloseEnter;
 				Cfirmware_form.l[2].MouseLeave += this.OnCloseLeave;
 				Cfirmware_form.l[2].MouseDown += this.OnClosePressed;
@@ -147,10 +129,9 @@ namespace Nfirmware_form
 			{
 				if (disposing)
 				{
-					System.ComponentModel.Container container = this.components;
-					if (container != null)
+					if (this.components != null)
 					{
-						container.Dispose();
+						this.components.Dispose();
 					}
 				}
 			}
@@ -183,8 +164,7 @@ namespace Nfirmware_form
 			{
 				// Window origin = cursor position minus press offset; for example, cursor
 				// (500,400) with offset (20,10) gives (479,389) after the extra 1 pixel.
-				Point location = new Point(Control.MousePosition.X - 1 - this.mouse_location_to_controller.X, Control.MousePosition.Y - 1 - this.mouse_location_to_controller.Y);
-				base.Location = location;
+				base.Location = new Point(Control.MousePosition.X - 1 - this.mouse_location_to_controller.X, Control.MousePosition.Y - 1 - this.mouse_location_to_controller.Y);
 			}
 		}
 		public void OnMouseUp(object sender, MouseEventArgs e)
@@ -223,21 +203,17 @@ namespace Nfirmware_form
 				Cfirmware_form.l[7].Show();
 				Cfirmware_form.l[4].Top = 100;
 				Cfirmware_form.l[4].Text = "正在更新";
-				int width = Cfirmware_form.l[4].Width;
-				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width / 2;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - Cfirmware_form.l[4].Width / 2;
 				Cfirmware_form.l[6].Text = "完成";
 				Cfirmware_form.l[4].Text = "正在更新";
 				Cfirmware_form.l[4].Text = "Updating";
-				int width2 = Cfirmware_form.l[4].Width;
-				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - width2 / 2;
+				Cfirmware_form.l[4].Left = Cfirmware_form.l[0].Width / 2 - Cfirmware_form.l[4].Width / 2;
 				Cfirmware_form.l[6].Text = "完成";
 				Cfirmware_form.l[6].Text = "Finished";
-				Color foreColor = Color.White;
-				Cfirmware_form.l[6].ForeColor = foreColor;
-				Color backColor = Color.FromArgb(82, 82, 82);
+				Cfirmware_form.l[6].ForeColor = Color.White;
 				// The button turns grey before the yellow check below. Without this ordering, the
 				// first click would close the dialog at once.
-				Cfirmware_form.l[5].BackColor = backColor;
+				Cfirmware_form.l[5].BackColor = Color.FromArgb(82, 82, 82);
 				Thread thread = new Thread(new ThreadStart(this.FirmwareUpdate));
 				thread.Priority = ThreadPriority.Highest;
 				thread.Start();
@@ -246,9 +222,8 @@ namespace Nfirmware_form
 				this.firmware_worker.ProgressChanged += this.FirmwareProgressChanged;
 				this.firmware_worker.RunWorkerAsync();
 			}
-			Color backColor2 = Color.FromArgb(255, 184, 0);
 			// The dialog closes only when the button is back to its original yellow.
-			if (Cfirmware_form.l[5].BackColor == backColor2)
+			if (Cfirmware_form.l[5].BackColor == Color.FromArgb(255, 184, 0))
 			{
 				base.Close();
 			}

@@ -48,25 +48,19 @@ public class Citem
 		l[0].Parent = parent;
 		l[0].Size = size;
 		l[0].Location = location;
-		Color color = Color.FromArgb(40, 40, 40);
-		Color color2 = Color.FromArgb(40, 40, 40);
-		Color color3 = Color.FromArgb(40, 40, 40);
-		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, color3, color2, color);
+		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40));
 		l[1].Text = text;
 		l[1].AutoSize = true;
 		l[1].ForeColor = text_color;
 		l[1].Font = new Font("Source Han Sans SC Medium", 9f);
 		l[1].Left = 10;
-		int num = l[1].Height / 2;
 		// Centres the text vertically; Height is read after AutoSize has applied the font.
-		l[1].Top = size.Height / 2 - num;
-		Size imageSize = new Size(20, 20);
-		l[2].Size = imageSize;
+		l[1].Top = size.Height / 2 - l[1].Height / 2;
+		l[2].Size = new Size(20, 20);
 		l[2].Top = size.Height / 2 - 10;
 		// The icon's right margin equals its top margin; e.g. a row 30 high puts it 5 px from the
 		// top and 5 px from the right edge.
-		int num2 = -20 - l[2].Top;
-		l[2].Left = size.Width + num2;
+		l[2].Left = size.Width - 20 - l[2].Top;
 		l[2].BackgroundImage = image;
 		// Hover events go on all three labels, so the row stays lit while the pointer is over the
 		// text or icon.
@@ -80,21 +74,14 @@ public class Citem
 
 	public void OnEnter(object sender, EventArgs e)
 	{
-		Color color = Color.FromArgb(53, 53, 53);
-		Color color2 = Color.FromArgb(53, 53, 53);
-		Color color3 = Color.FromArgb(53, 53, 53);
-		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, color3, color2, color);
-		Color color4 = Color.White;
-		l[1].ForeColor = color4;
+		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, Color.FromArgb(53, 53, 53), Color.FromArgb(53, 53, 53), Color.FromArgb(53, 53, 53));
+		l[1].ForeColor = Color.White;
 		GC.KeepAlive(this);
 	}
 
 	public void OnLeave(object sender, EventArgs e)
 	{
-		Color color = Color.FromArgb(40, 40, 40);
-		Color color2 = Color.FromArgb(40, 40, 40);
-		Color color3 = Color.FromArgb(40, 40, 40);
-		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, color3, color2, color);
+		l[0].BackgroundImage = Module1.PaintLabelA(4, 0, size.Width, size.Height, Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40), Color.FromArgb(40, 40, 40));
 		// The main row keeps its white text after the pointer leaves; other rows go back to
 		// text_color.
 		if (!is_main)
@@ -106,8 +93,7 @@ public class Citem
 
 	public Citem()
 	{
-		Color color = Color.FromArgb(122, 122, 122);
-		text_color = color;
+		text_color = Color.FromArgb(122, 122, 122);
 		is_main = false;
 		index = 0;
 	}

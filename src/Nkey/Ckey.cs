@@ -24,13 +24,9 @@ namespace Nkey
 
 		public void Set()
 		{
-			Size size_ = new Size(26, 25);
-			@base.Size = size_;
+			@base.Size = new Size(26, 25);
 			@base.Location = location;
-			Color color_ = Color.FromArgb(46, 46, 46);
-			Color color_2 = Color.FromArgb(72, 72, 72);
-			Color color_3 = Color.FromArgb(104, 104, 104);
-			((Label)@base).BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, color_3, color_2, color_);
+			@base.BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, Color.FromArgb(104, 104, 104), Color.FromArgb(72, 72, 72), Color.FromArgb(46, 46, 46));
 			// Handlers are attached here, so calling Set more than once would attach them again.
 			@base.MouseEnter += OnEnter;
 			@base.MouseLeave += OnLeave;
@@ -43,17 +39,11 @@ namespace Nkey
 			// Update always undoes any hover highlight.
 			if (selected)
 			{
-				Color color_ = Color.FromArgb(55, 162, 255);
-				Color color_2 = Color.FromArgb(55, 162, 255);
-				Color color_3 = Color.FromArgb(111, 188, 255);
-				((Label)@base).BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, color_3, color_2, color_);
+				@base.BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, Color.FromArgb(111, 188, 255), Color.FromArgb(55, 162, 255), Color.FromArgb(55, 162, 255));
 			}
 			else
 			{
-				Color color_4 = Color.FromArgb(46, 46, 46);
-				Color color_5 = Color.FromArgb(72, 72, 72);
-				Color color_6 = Color.FromArgb(104, 104, 104);
-				((Label)@base).BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, color_6, color_5, color_4);
+				@base.BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, Color.FromArgb(104, 104, 104), Color.FromArgb(72, 72, 72), Color.FromArgb(46, 46, 46));
 			}
 
 			GC.KeepAlive(this);
@@ -66,19 +56,13 @@ namespace Nkey
 			Module1.keyboard_id = id;
 			if (selected)
 			{
-				Color color_ = Color.FromArgb(55, 162, 255);
-				Color color_2 = Color.FromArgb(55, 162, 255);
 				// Hover keeps the state's other two colours and only swaps the first one for
 				// white.
-				Color color_3 = Color.FromArgb(255, 255, 255);
-				((Label)@base).BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, color_3, color_2, color_);
+				@base.BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, Color.FromArgb(255, 255, 255), Color.FromArgb(55, 162, 255), Color.FromArgb(55, 162, 255));
 			}
 			else
 			{
-				Color color_4 = Color.FromArgb(46, 46, 46);
-				Color color_5 = Color.FromArgb(72, 72, 72);
-				Color color_6 = Color.FromArgb(255, 255, 255);
-				((Label)@base).BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, color_6, color_5, color_4);
+				@base.BackgroundImage = Module1.PaintLabelA(3, 1, @base.Width, @base.Height, Color.FromArgb(255, 255, 255), Color.FromArgb(72, 72, 72), Color.FromArgb(46, 46, 46));
 			}
 
 			GC.KeepAlive(this);

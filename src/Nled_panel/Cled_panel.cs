@@ -77,9 +77,7 @@ namespace Nled_panel
 
             l[7].Location = new Point(33,33);
             l[7].Size = new Size(23, 23);
-            Color c1 = Color.White;
-            Color c2 = Color.Blue;
-            l[7].BackgroundImage = Module1.PaintCircle(23, 2, c1,c2);
+            l[7].BackgroundImage = Module1.PaintCircle(23, 2, Color.White, Color.Blue);
             // The cursor is reparented onto the palette, so its (33,33) location is relative to
             // the palette image.
             l[7].Parent = l[6];

@@ -43,10 +43,8 @@ namespace Nname_panel
 		public void Set()
 		{
 			@base.Parent = parent;
-			Point location = new Point(0, 50);
-			@base.Location = location;
-			Size size = new Size(1200, 640);
-			@base.Size = size;
+			@base.Location = new Point(0, 50);
+			@base.Size = new Size(1200, 640);
 			// Slots 0 to 27 are the 28 editable channels: 0 to 11 are outputs, 12 to 23 inputs, 24
 			// and 25 analog, and 26 and 27 the two gear-switch groups. textl 28 to 32 are section
 			// headings.
@@ -54,33 +52,25 @@ namespace Nname_panel
 			basel = new MyLabel[28];
 			noticel = new MyLabel[28];
 			textbox = new MyTextBox[28];
-			Color lineColor = Color.FromArgb(3, 3, 3);
-			Color backColorEnd = Color.FromArgb(3, 3, 3);
-			Color backColor = Color.FromArgb(45, 45, 45);
 			// One bitmap is drawn once and shared as the background of all 28 boxes.
-			Bitmap bitmap = Module1.PaintLabelA(2, 1, 140, 30, backColor, backColorEnd, lineColor);
+			Bitmap bitmap = Module1.PaintLabelA(2, 1, 140, 30, Color.FromArgb(45, 45, 45), Color.FromArgb(3, 3, 3), Color.FromArgb(3, 3, 3));
 			for (int i = 0; i < 28; i++)
 			{
 				textl[i] = new MyLabel();
-				size = new Size(45, 20);
-				textl[i].Size = size;
+				textl[i].Size = new Size(45, 20);
 				textl[i].Parent = @base;
 				textl[i].Font = new Font("Source Han Sans SC Medium", 10.5f);
 				basel[i] = new MyLabel();
-				size = new Size(140, 30);
-				basel[i].Size = size;
+				basel[i].Size = new Size(140, 30);
 				basel[i].BackgroundImage = bitmap;
 				basel[i].Parent = @base;
 				noticel[i] = new MyLabel();
-				size = new Size(130, 24);
-				noticel[i].Size = size;
+				noticel[i].Size = new Size(130, 24);
 				noticel[i].Top = 4;
 				noticel[i].Left = 6;
 				noticel[i].Parent = basel[i];
-				Color foreColor = Color.FromArgb(96, 96, 96);
-				noticel[i].ForeColor = foreColor;
-				Color backColor2 = Color.FromArgb(3, 3, 3);
-				noticel[i].BackColor = backColor2;
+				noticel[i].ForeColor = Color.FromArgb(96, 96, 96);
+				noticel[i].BackColor = Color.FromArgb(3, 3, 3);
 				noticel[i].Font = new Font("Source Han Sans SC Normal", 10.5f);
 				// The control Name holds the slot index as text. The handlers read it back with
 				// Convert.ToInt16, so it must stay a plain number from 0 to 27.
@@ -90,14 +80,12 @@ namespace Nname_panel
 				noticel[i].Text = "请输入自定义名称";
 				noticel[i].MouseDown += ShowTextbox;
 				textbox[i] = new MyTextBox();
-				size = new Size(130, 24);
-				textbox[i].Size = size;
+				textbox[i].Size = new Size(130, 24);
 				textbox[i].Top = 4;
 				textbox[i].Left = 6;
 				textbox[i].Parent = basel[i];
 				textbox[i].Name = i.ToString();
-				Color backColor3 = Color.FromArgb(3, 3, 3);
-				textbox[i].BackColor = backColor3;
+				textbox[i].BackColor = Color.FromArgb(3, 3, 3);
 				textbox[i].TextAlign = HorizontalAlignment.Left;
 				textbox[i].Font = new Font("Source Han Sans SC Normal", 10.5f);
 				textbox[i].KeyPress += OnKeyPress;
@@ -157,8 +145,7 @@ namespace Nname_panel
 			{
 				textl[i].Top = 217;
 				textl[i].Left = gearLeft - 83;
-				size = new Size(83, 20);
-				textl[i].Size = size;
+				textl[i].Size = new Size(83, 20);
 				basel[i].Top = 212;
 				basel[i].Left = gearLeft;
 				gearLeft += 243;
@@ -185,8 +172,7 @@ namespace Nname_panel
 			for (int i = 31; i < 33; i++)
 			{
 				textl[i].Top = 217;
-				Color foreColor2 = Color.FromArgb(113, 113, 113);
-				textl[i].ForeColor = foreColor2;
+				textl[i].ForeColor = Color.FromArgb(113, 113, 113);
 				textl[i].Font = new Font("Source Han Sans SC Medium", 10.5f);
 			}
 			textl[31].Left = 16;
@@ -206,16 +192,13 @@ namespace Nname_panel
 			}
 			buttonl[0].Left = 16;
 			buttonl[0].Width = 107;
-			Color backColor4 = Color.FromArgb(38, 38, 38);
-			buttonl[0].BackColor = backColor4;
+			buttonl[0].BackColor = Color.FromArgb(38, 38, 38);
 			buttonl[1].Left = 133;
 			buttonl[1].Width = 138;
-			Color backColor5 = Color.FromArgb(38, 38, 38);
-			buttonl[1].BackColor = backColor5;
+			buttonl[1].BackColor = Color.FromArgb(38, 38, 38);
 			buttonl[2].Left = 1015;
 			buttonl[2].Width = 166;
-			Color backColor6 = Color.FromArgb(255, 187, 0);
-			buttonl[2].BackColor = backColor6;
+			buttonl[2].BackColor = Color.FromArgb(255, 187, 0);
 			for (int i = 3; i < 6; i++)
 			{
 				buttonl[i].Font = new Font("Source Han Sans SC Medium", 10.5f);
@@ -224,17 +207,14 @@ namespace Nname_panel
 			}
 			buttonl[3].Text = "清空配置";
 			buttonl[4].Text = "恢复到修改前";
-			Color foreColor3 = Color.Black;
-			buttonl[5].ForeColor = foreColor3;
+			buttonl[5].ForeColor = Color.Black;
 			buttonl[5].Text = "完成编辑";
 			// Centers each caption inside its button. AutoSize has already sized the caption from
 			// its text, and its parent size was set just above.
 			for (int i = 3; i < 6; i++)
 			{
-				int halfWidth = buttonl[i].Parent.Width / 2;
-				buttonl[i].Left = halfWidth - buttonl[i].Width / 2;
-				int halfHeight = buttonl[i].Parent.Height / 2;
-				buttonl[i].Top = halfHeight - buttonl[i].Height / 2;
+				buttonl[i].Left = buttonl[i].Parent.Width / 2 - buttonl[i].Width / 2;
+				buttonl[i].Top = buttonl[i].Parent.Height / 2 - buttonl[i].Height / 2;
 			}
 			buttonl[0].MouseUp += OnClear;
 			buttonl[3].MouseUp += OnClear;
@@ -361,8 +341,7 @@ namespace Nname_panel
 
 		public void OnGotFocus(object sender, EventArgs e)
 		{
-			int num = Convert.ToInt16(((MyTextBox)sender).Name);
-			noticel[num].SendToBack();
+			noticel[Convert.ToInt16(((MyTextBox)sender).Name)].SendToBack();
 			GC.KeepAlive(this);
 		}
 	}

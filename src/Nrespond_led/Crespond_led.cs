@@ -30,30 +30,16 @@ namespace Nrespond_led
 				num++;
 			}
 			while (num < 6);
-			Point location = new Point(825, 70);
-			l[0].Location = location;
-			Size size = new Size(360, 615);
-			l[0].Size = size;
+			l[0].Location = new Point(825, 70);
+			l[0].Size = new Size(360, 615);
 			l[0].Parent = parent;
-			Color backColor = Color.FromArgb(28, 28, 28);
-			Color backColorEnd = Color.FromArgb(28, 28, 28);
-			Color lineColor = Color.FromArgb(30, 255, 255, 255);
-			Bitmap image = Module1.PaintLabelA(1, 1, 360, 615, lineColor, backColorEnd, backColor);
-			l[0].BackgroundImage = image;
-			location = new Point(320, 10);
-			l[1].Location = location;
-			size = new Size(30, 30);
-			l[1].Size = size;
+			l[0].BackgroundImage = Module1.PaintLabelA(1, 1, 360, 615, Color.FromArgb(30, 255, 255, 255), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
+			l[1].Location = new Point(320, 10);
+			l[1].Size = new Size(30, 30);
 			l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");
-			location = new Point(15, 565);
-			l[2].Location = location;
-			size = new Size(330, 32);
-			l[2].Size = size;
-			Color backColor2 = Color.FromArgb(38, 38, 38);
-			Color backColorEnd2 = Color.FromArgb(38, 38, 38);
-			Color lineColor2 = Color.FromArgb(46, 255, 255, 255);
-			Bitmap image2 = Module1.PaintLabelA(4, 1, 330, 32, lineColor2, backColorEnd2, backColor2);
-			l[2].BackgroundImage = image2;
+			l[2].Location = new Point(15, 565);
+			l[2].Size = new Size(330, 32);
+			l[2].BackgroundImage = Module1.PaintLabelA(4, 1, 330, 32, Color.FromArgb(46, 255, 255, 255), Color.FromArgb(38, 38, 38), Color.FromArgb(38, 38, 38));
 			int num2 = 3;
 			do
 			{
@@ -62,25 +48,20 @@ namespace Nrespond_led
 			}
 			while (num2 <= 5);
 			l[3].Text = "功能反馈灯设置";
-			location = new Point(15, 10);
-			l[3].Location = location;
+			l[3].Location = new Point(15, 10);
 			l[3].Font = new Font("Source Han Sans SC Normal", 10.5f);
-			Color foreColor = Color.FromArgb(79, 255, 255, 255);
-			l[3].ForeColor = foreColor;
+			l[3].ForeColor = Color.FromArgb(79, 255, 255, 255);
 			l[5].Text = "保存";
 			l[5].Font = new Font("Source Han Sans SC Medium", 10.5f);
 			// Centers the caption in l[2]. This works before reparenting because Left and Top are
 			// relative to whichever parent it gets, and AutoSize has already set its size from the
 			// text.
-			int num3 = l[5].Width / 2;
-			l[5].Left = l[2].Width / 2 - num3;
-			num3 = l[5].Height / 2;
-			l[5].Top = l[2].Height / 2 - num3;
+			l[5].Left = l[2].Width / 2 - l[5].Width / 2;
+			l[5].Top = l[2].Height / 2 - l[5].Height / 2;
 			l[5].Parent = l[2];
 			led_panel.combobox.id = 0;
 			led_panel.parent = l[0];
-			location = new Point(5, 50);
-			led_panel.location = location;
+			led_panel.location = new Point(5, 50);
 			led_panel.Set();
 			GC.KeepAlive(this);
 		}

@@ -33,10 +33,7 @@ namespace Nrpm_panel
 			Crpm_panel.l[0].Location = new Point(20, 60);
 			Crpm_panel.l[0].Size = new Size(1160, 615);
 			Crpm_panel.l[0].Parent = this.parent;
-			Color c = Color.FromArgb(28, 28, 28);
-			Color c2 = Color.FromArgb(28, 28, 28);
-			Color c3 = Color.FromArgb(30, 255, 255, 255);
-			Crpm_panel.l[0].BackgroundImage = Module1.PaintLabelA(5, 1, 1160, 615, c3, c2, c);
+			Crpm_panel.l[0].BackgroundImage = Module1.PaintLabelA(5, 1, 1160, 615, Color.FromArgb(30, 255, 255, 255), Color.FromArgb(28, 28, 28), Color.FromArgb(28, 28, 28));
 			Crpm_panel.l[1].Location = new Point(1110, 10);
 			Crpm_panel.l[1].Size = new Size(30, 30);
 			Crpm_panel.l[1].BackgroundImage = new Bitmap(Application.StartupPath + "/images/back_2.png");

@@ -139,8 +139,7 @@ namespace Nsave_as_form
 			{
 				// Keeps the grab point under the cursor while the form is dragged; the extra -1
 				// shifts it 1 px up and left.
-				Point location = new Point(Control.MousePosition.X + -1 - this.mouse_location_to_controller.X, Control.MousePosition.Y + -1 - this.mouse_location_to_controller.Y);
-				this.Location = location;
+				this.Location = new Point(Control.MousePosition.X - 1 - this.mouse_location_to_controller.X, Control.MousePosition.Y - 1 - this.mouse_location_to_controller.Y);
 				GC.KeepAlive(this);
 			}
 		}

@@ -50,10 +50,8 @@ namespace Nt80a_panel {
             l[5].Font = new Font(familyName: "Source Han Sans SC Medium", emSize: 10.5F);
             // Centring uses the AutoSize width and height, which are only known once Text and Font
             // are set, so this has to follow those two lines.
-            int x_center = l[5].Width / 2;
-            l[5].Left = l[2].Width / 2 - x_center;
-            int y_center = l[5].Height / 2;
-            l[5].Top = l[2].Height / 2 - y_center;
+            l[5].Left = l[2].Width / 2 - l[5].Width / 2;
+            l[5].Top = l[2].Height / 2 - l[5].Height / 2;
             // The caption is parented to the save box, so its position is relative to that box.
             l[5].Parent = l[2];
 

@@ -424,16 +424,12 @@ namespace OEM_HUB_STUDIO
 				// The icon l[53] and the text l[8] are centred together as one group in l[3].
 				// Group centre = half of l[3] minus half of l[8]. The icon is centred on that
 				// point, and the text follows 3 pixels to its right.
-				int num = this.setting_panel.l[8].Width / 2;
-				int num2 = this.setting_panel.l[3].Width / 2 - num;
-				this.setting_panel.l[53].Left = num2 - this.setting_panel.l[53].Width / 2;
+				this.setting_panel.l[53].Left = this.setting_panel.l[3].Width / 2 - this.setting_panel.l[8].Width / 2 - this.setting_panel.l[53].Width / 2;
 				this.setting_panel.l[8].Left = this.setting_panel.l[53].Right + 3;
 				this.setting_panel.l[9].Text = "编辑功能菜单";
 				this.setting_panel.l[9].Text = "Edit Function Menu";
 				// This repeats the same centring for the icon l[54] and the text l[9] inside l[4].
-				int num3 = this.setting_panel.l[9].Width / 2;
-				int num4 = this.setting_panel.l[4].Width / 2 - num3;
-				this.setting_panel.l[54].Left = num4 - this.setting_panel.l[54].Width / 2;
+				this.setting_panel.l[54].Left = this.setting_panel.l[4].Width / 2 - this.setting_panel.l[9].Width / 2 - this.setting_panel.l[54].Width / 2;
 				this.setting_panel.l[9].Left = this.setting_panel.l[54].Right + 3;
 				this.setting_panel.l[35].Text = "CAN比特率";
 				this.setting_panel.l[35].Text = "CAN bit rate";
@@ -518,16 +514,13 @@ namespace OEM_HUB_STUDIO
 				this.setting_panel.motec_hub.ltext[0].Text = "Activate Motec Mode";
 				// The label is centred within its parent, using the width of the final English
 				// text.
-				int num8 = this.setting_panel.motec_hub.ltext[0].Parent.Width / 2;
-				this.setting_panel.motec_hub.ltext[0].Left = num8 - this.setting_panel.motec_hub.ltext[0].Width / 2;
+				this.setting_panel.motec_hub.ltext[0].Left = this.setting_panel.motec_hub.ltext[0].Parent.Width / 2 - this.setting_panel.motec_hub.ltext[0].Width / 2;
 				this.setting_panel.motec_hub.ltext[1].Text = "暂时仅支持M1系列";
 				this.setting_panel.motec_hub.ltext[1].Text = "For now, support M1 series only";
-				int num9 = this.setting_panel.motec_hub.ltext[1].Parent.Width / 2;
-				this.setting_panel.motec_hub.ltext[1].Left = num9 - this.setting_panel.motec_hub.ltext[1].Width / 2;
+				this.setting_panel.motec_hub.ltext[1].Left = this.setting_panel.motec_hub.ltext[1].Parent.Width / 2 - this.setting_panel.motec_hub.ltext[1].Width / 2;
 				this.setting_panel.motec_hub.ltext[2].Text = "MOTEC CAN 数据流设置";
 				this.setting_panel.motec_hub.ltext[2].Text = "MOTEC Data Stream Setting";
-				int num10 = this.setting_panel.motec_hub.ltext[2].Parent.Width / 2;
-				this.setting_panel.motec_hub.ltext[2].Left = num10 - this.setting_panel.motec_hub.ltext[2].Width / 2;
+				this.setting_panel.motec_hub.ltext[2].Left = this.setting_panel.motec_hub.ltext[2].Parent.Width / 2 - this.setting_panel.motec_hub.ltext[2].Width / 2;
 				this.setting_panel.motec_hub.ltext[3].Text = "当前can协议模式: ";
 				this.setting_panel.motec_hub.ltext[3].Text = "Current Protocol Type:";
 				this.setting_panel.motec_hub.ltext[5].Text = "切换至";
@@ -536,8 +529,7 @@ namespace OEM_HUB_STUDIO
 				this.setting_panel.motec_hub.ltext[6].Text = "General";
 				this.setting_panel.motec_hub.ltext[7].Text = "MOTEC CAN 数据流设置";
 				this.setting_panel.motec_hub.ltext[7].Text = "MOTEC Data Stream Setting";
-				int num11 = this.setting_panel.motec_hub.ltext[7].Parent.Width / 2;
-				this.setting_panel.motec_hub.ltext[7].Left = num11 - this.setting_panel.motec_hub.ltext[7].Width / 2;
+				this.setting_panel.motec_hub.ltext[7].Left = this.setting_panel.motec_hub.ltext[7].Parent.Width / 2 - this.setting_panel.motec_hub.ltext[7].Width / 2;
 				this.setting_panel.motec_hub.ltext[8].Text = "当前can协议模式: ";
 				this.setting_panel.motec_hub.ltext[8].Text = "Current Protocol Type:";
 				this.setting_panel.motec_hub.ltext[9].Text = "通用";

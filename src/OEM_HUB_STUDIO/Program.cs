@@ -49,11 +49,11 @@ namespace OEM_HUB_STUDIO
 
             // Scales v from 0..100 to 0..255; y is the minimum channel, e.g. v=100, s=50 gives
             // C=255, y=127.5.
-            C = (float)(((float)v * 2.55f));
-            y = (float)(((float)(100 - s)) * (((float)v) * 2.55f) / 100);
+            C = v * 2.55f;
+            y = (100 - s) * (v * 2.55f) / 100;
             // x climbs from 0 to C-y across each 60-degree sector; h=30, C=255, y=127.5 gives
             // x=63.75.
-            x = (float)((float)(h % 60) * (C - y) / 60);
+            x = (h % 60) * (C - y) / 60;
 
             // h is expected in 0..359; any h of 300 or more, or a negative h, falls into the
             // default sector.
@@ -383,10 +383,8 @@ namespace OEM_HUB_STUDIO
             gpPath1.AddArc(penwidth, width2 - radius * 2, rd * 2, rd * 2, 90f, 90f);
             gpPath1.AddLine(points[6], points[7]);
               
-            Point p1 = new Point(0, width2);
-            Point p2 = new Point(0, 0);
             // Vertical gradient from color2 at the top to color3 at the bottom.
-            Brush br = new LinearGradientBrush(p2, p1, color2, color3);
+            Brush br = new LinearGradientBrush(new Point(0, 0), new Point(0, width2), color2, color3);
             graphics1.FillPath(br, gpPath1);
             br.Dispose();
             gpPath1.Dispose();
