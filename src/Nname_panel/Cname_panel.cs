@@ -341,7 +341,8 @@ namespace Nname_panel
 
 		public void OnGotFocus(object sender, EventArgs e)
 		{
-			noticel[Convert.ToInt16(((MyTextBox)sender).Name)].SendToBack();
+			int num = Convert.ToInt16(((MyTextBox)sender).Name);
+			noticel[num].SendToBack();
 			GC.KeepAlive(this);
 		}
 	}
